@@ -1,0 +1,12 @@
+using Welririx.Core.Messaging;
+
+namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Billing
+{
+    /// <summary>
+    /// Relies entirely on the base class behaviour.
+    /// </summary>
+    [DataFormatter("RemittanceAdvice", "Process")]
+    public class ProcessRemittanceAdviceDataFormatter : ComponentDataFormatterBase
+    {
+    }
+}
