@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using Welririx.Core.Business;
-using Welririx.Core.Utilities;
-using Welririx.Core.MetaData;
 using Welririx.Core.Data;
 using Welririx.Core.Attributes;
 
@@ -25,6 +23,13 @@ namespace Welririx.Core.Messaging
 		static private object m_SchemaTableSync = new object();
 		protected static Welririx.Core.Data.SchemaTable m_SchemaTable;
 		private InboxEntryBaseData _inboxEntryBaseData = new InboxEntryBaseData();
+		/// <summary>
+		/// The columns of COR_INBOX_ENTRY, numbered as the fields of the data class.
+		/// </summary>
+		public enum ColumnName
+		{
+			ADDBY, ADDDTTM, C_CREATED_DATE_TIME, C_ID, C_MESSAGE_PRIORITY, C_TENANT_ID, C_WAS_PROCESSED, C_XML, MODBY, MODDTTM
+		}
 		[System.CodeDom.Compiler.GeneratedCodeAttribute("Dorveren Global Solutions - Dorveren Public Sector Rev 8.4.0.0", "8.4.0.0")]
 		public class InboxEntryBaseData : Welririx.Core.Business.ComponentData<InboxEntryBase.InboxEntryBaseData>
 		{

@@ -6,7 +6,6 @@ using Welririx.Core;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Data;
 using Welririx.Core.Data.Mapping;
-using Welririx.Core.Licensing;
 
 using Welririx.Core.Business;
 

@@ -9,11 +9,7 @@ using Welririx.Core;
 using Welririx.Core.AccessControl;
 using Welririx.Core.Data;
 using Welririx.Core.Data.Mapping;
-using Welririx.Core.Data.Aid;
-using Welririx.Core.Data.Sql;
-using Welririx.Core.Migration;
 using Welririx.Core.Business;
-using Welririx.Core.Licensing;
 using Welririx.Core.Attributes;
 
 namespace Welririx.Core.Messaging

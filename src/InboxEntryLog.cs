@@ -5,17 +5,11 @@ using System.Xml;
 using System.Xml.Serialization;
 using Welririx.Core;
 using Welririx.Core.AccessControl;
-using Welririx.Core.AccessControl.Derived.Console;
 using Welririx.Core.Business;
 using Welririx.Core.ConfigurationNew.Derived.Messaging;
-using Welririx.Core.Contracts.DTO;
-using Welririx.Core.Contracts.DTO.BusinessEvent;
-using Welririx.Core.Contracts.DTO.Messaging;
 using Welririx.Core.Data;
-using Welririx.Core.Data.Paging;
 using Welririx.Core.Messaging.Logging;
 using Welririx.Core.Messaging.Resources;
-using Welririx.Core.WebServiceUtilities.BusinessEvents;
 
 // Custom namespace and custom code merges
 // allowed in this section

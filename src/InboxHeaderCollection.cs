@@ -6,12 +6,8 @@ using System.Runtime.Serialization;
 using Welririx.Core;
 using Welririx.Core.Data;
 using Welririx.Core.Business;
-using Welririx.Core.Utilities;
 using Welririx.Core.Logging;
-using Welririx.Core.Exceptions;
-using Welririx.Core.Data.Setup;
 using Welririx.Core.Data.Mapping;
-using Welririx.Core.Data.Paging;
 using Welririx.Core.Attributes;
 
 namespace Welririx.Core.Messaging

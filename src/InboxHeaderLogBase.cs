@@ -4,7 +4,6 @@ using System.CodeDom.Compiler;
 using Welririx.Core.Data;
 using Welririx.Core.Business;
 using Welririx.Core.Attributes;
-using Welririx.Core.Utilities;
 
 namespace Welririx.Core.Messaging
 {

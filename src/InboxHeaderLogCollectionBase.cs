@@ -1,12 +1,9 @@
 using System;
-using System.ComponentModel;
 using System.CodeDom.Compiler;
 
 using Welririx.Core;
 using Welririx.Core.Data;
-using Welririx.Core.Data.Paging;
 using Welririx.Core.Business;
-using Welririx.Core.ServerApplication;
 
 namespace Welririx.Core.Messaging
 {

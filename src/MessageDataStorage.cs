@@ -5,7 +5,6 @@ using System.CodeDom.Compiler;
 using System.Runtime.Serialization;
 using Welririx.Core;
 using Welririx.Core.Data;
-using Welririx.Core.Data.Paging;
 using Welririx.Core.Business;
 using Welririx.Core.Attributes;
 using Welririx.Core.Logging;

@@ -4,9 +4,6 @@ using System.Runtime.Serialization;
 using System.Text;
 using Welririx.Core.Data;
 using Welririx.Core.Data.Mapping;
-using Welririx.Core.Data.StmtHandler.SqlBuilder;
-using Welririx.Core.Serialization;
-using Welririx.Logging;
 namespace Welririx.Core.Messaging {
     /// <summary>
     /// Defines the 'Messages' that are to be sent to an external system.

@@ -1,14 +1,10 @@
 namespace Welririx.Core.Messaging {
-    using Welririx.Core.WebServices;
     using System;
     using Welririx.Core.Business;
     using Welririx.Core.Data;
     using System.Data.SqlTypes;
-    using Welririx.Core.Merge;
     using System.Runtime.Serialization;
     using System.Linq;
-    using Welririx.Core.Diagnostics;
-    using Welririx.Core.Data.Search;
     using System.Xml.Serialization;
     
     

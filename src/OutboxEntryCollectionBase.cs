@@ -5,11 +5,6 @@ using Welririx.Core.AccessControl;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.Serialization;
-using Welririx.Core.ServiceFacilities;
-using Welririx.Core.ServiceFacilities.Storage;
-using Welririx.Core.Util;
-using Welririx.Logging;
 namespace Welririx.Core.Messaging
 {
     ///<summary>

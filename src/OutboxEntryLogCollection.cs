@@ -2,10 +2,8 @@ using System;
 using Welririx.Core.Data;
 using Welririx.Core;
 using System.CodeDom.Compiler;
-using Welririx.Core.Data.Paging;
 using System.Runtime.Serialization;
 using System.Xml.Serialization;
-using Welririx.Core.Utils;
 
 namespace Welririx.Core.Messaging
 {

@@ -3,10 +3,8 @@ using Welririx.Core.Data;
 using Welririx.Core;
 using Welririx.Core.Business;
 using System.CodeDom.Compiler;
-using Welririx.Core.Data.Paging;
 using System.Xml.Serialization;
 using System.Runtime.Serialization;
-using System.ComponentModel;
 
 namespace Welririx.Core.Messaging
 {

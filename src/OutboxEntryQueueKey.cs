@@ -9,7 +9,6 @@ namespace Welririx.Core.Messaging
    using Welririx.Core;
    using Welririx.Core.Business;
    using Welririx.Core.Data;
-   using Welririx.Core.Data.Paging;
    using Welririx.Core.Logging;
 
    using CoreX = Welririx.Core;

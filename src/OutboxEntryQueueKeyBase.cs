@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using Welririx.Core;
 using Welririx.Core.Data;
-using Welririx.Core.AttackMitigation;
 using Welririx.Core.Business;
 
 namespace Welririx.Core.Messaging

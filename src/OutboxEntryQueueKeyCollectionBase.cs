@@ -1,7 +1,6 @@
 namespace Welririx.Core.Messaging
 {
    using System;
-   using System.ComponentModel;
    using System.Runtime.Serialization;
    using System.Security;
    using System.Xml.Serialization;
@@ -10,7 +9,6 @@ namespace Welririx.Core.Messaging
    using Welririx.Core.Attributes;
    using Welririx.Core.Business;
    using Welririx.Core.Data;
-   using Welririx.Core.Data.Paging;
    using Welririx.Core.Logging;
 
    using CoreX = Welririx.Core;

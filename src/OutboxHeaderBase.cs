@@ -12,7 +12,6 @@ namespace Welririx.Core.Messaging
 	using Welririx.Core.Data;
 	using Welririx.Core.AccessControl;
 	using Welririx.Core.Business;
-	using Welririx.Core.Extensibility.ScriptGenerator;
 	#endregion
 
 	#region OutboxHeaderBase

@@ -8,10 +8,7 @@ using System.Security.Permissions;
 using Welririx.Core;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
-using Welririx.Core.Configuration;
 using Welririx.Core.Data;
-using Welririx.Core.Data.Paging;
-using Welririx.Configuration;
 using Logging=Welririx.Core.Logging;
 
 namespace Welririx.Core.Messaging

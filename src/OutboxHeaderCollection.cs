@@ -4,7 +4,6 @@ using System.Runtime.Serialization;
 using System.Xml.Serialization;
 using Logging = Welririx.Core.Logging;
 using Welririx.Core.Attributes;
-using Welririx.Core.Configuration;
 using Welririx.Core.Data;
 
 namespace Welririx.Core.Messaging

@@ -5,12 +5,7 @@ using System.Xml.Serialization;
 using Welririx.Core;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
-using Welririx.Core.Collections;
 using Welririx.Core.Data;
-using Welririx.Core.Data.Configuration;
-using Welririx.Core.Data.Filters;
-using Welririx.Core.Localization;
-using Welririx.Core.Session;
 
 namespace Welririx.Core.Messaging
 {

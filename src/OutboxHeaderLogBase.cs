@@ -5,12 +5,8 @@ namespace Welririx.Core.Messaging
   using System.Runtime.Serialization;
   using System.Xml.Serialization;
   using Welririx.Core;
-  using Welririx.Core.Utilities;
   using Welririx.Core.Business;
-  using Welririx.Core.QueryObjects;
-  using Welririx.Core.Parameters;
   using Welririx.Core.Data;
-  using Welririx.Core.Data.Statements;
   using A=Welririx.Core.Attributes;
 
   /// <summary>

@@ -4,12 +4,7 @@ using System.Runtime.Serialization;
 using Welririx.Core;
 using Welririx.Core.Attributes;
 using Welririx.Core.Business;
-using Welririx.Core.Collections;
 using Welririx.Core.Data;
-using Welririx.Core.Data.Configuration;
-using Welririx.Core.Data.Filters;
-using Welririx.Core.Data.Paging;
-using Welririx.Core.Session;
 
 
 namespace Welririx.Core.Messaging

@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using Welririx.Core.Messaging.Processing.Components.MappingConfiguration;
 
 namespace Welririx.Core.Messaging.Utilities
 {

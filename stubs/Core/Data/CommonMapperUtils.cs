@@ -1,0 +1,28 @@
+// Stand-in for the suite's platform (host): turns stored key text into a column's value.
+using System;
+using System.Globalization;
+
+namespace Welririx.Core.Data.Mapping
+{
+    public static class CommonMapperUtils
+    {
+        /// <summary>The text as the column's type: G (identity) long, I int, T date, F/D number, else text.</summary>
+        public static object MapValue(SchemaColumn column, string value)
+        {
+            switch (column.DataType)
+            {
+                case "G":
+                    return Convert.ToInt64(value, CultureInfo.InvariantCulture);
+                case "I":
+                    return Convert.ToInt32(value, CultureInfo.InvariantCulture);
+                case "T":
+                    return Convert.ToDateTime(value, CultureInfo.InvariantCulture);
+                case "F":
+                case "D":
+                    return Convert.ToDecimal(value, CultureInfo.InvariantCulture);
+                default:
+                    return value;
+            }
+        }
+    }
+}
