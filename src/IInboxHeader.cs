@@ -22,7 +22,7 @@ namespace Welririx.Core.Messaging
         IInboxEntry InboxEntry { get; set; }
     }
 
-    public interface IInboxHeader : IInboxHeaderBase
+    public interface IInboxHeader : IInboxHeaderBase, IHeader
     {
     }
 
@@ -51,7 +51,7 @@ namespace Welririx.Core.Messaging
         long InboxId { get; set; }
     }
 
-    public interface IInboxHeaderLog : IInboxHeaderLogBase
+    public interface IInboxHeaderLog : IInboxHeaderLogBase, IHeader
     {
     }
 

@@ -13,7 +13,7 @@ namespace Welririx.Core.Messaging
         IOutboxEntry OutboxEntry { get; set; }
     }
 
-    public interface IOutboxHeader : IOutboxHeaderBase
+    public interface IOutboxHeader : IOutboxHeaderBase, IHeader
     {
     }
 
@@ -42,7 +42,7 @@ namespace Welririx.Core.Messaging
         long OutboxId { get; set; }
     }
 
-    public interface IOutboxHeaderLog : IOutboxHeaderLogBase
+    public interface IOutboxHeaderLog : IOutboxHeaderLogBase, IHeader
     {
     }
 

@@ -2,31 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Welririx.Core;
-using Welririx.Core.Parsing;
-using Welririx.Core.Base.Logging;
-using Welririx.Core.i18n;
 using Welririx.Core.Interfaces.CoreInterfaces.Messaging;
-using Welririx.Core.CutoffProcess;
-using Welririx.Core.Web.Services.BaseWebServices;
 
-using Welririx.Core.Messaging.Settings;
 using Welririx.Core.Messaging.Configuration;
-using Welririx.Core.Messaging.Processes;
-using Welririx.Core.Messaging.Deliverances;
-using Welririx.Core.Messaging.Deliverances.Attachments;
-using Welririx.Core.Web.Services.BaseWebServices.Messaging;
-using Welririx.Core.Messaging.Entities.Collections;
-using Welririx.Core.Messaging.Entities;
-using Welririx.Core.Messaging.Extensions.Components;
 using Welririx.Core.Messaging.Utilities;
-using Welririx.Core.Messaging.Indexing;
 using System.Xml.XPath;
-using Welririx.Core.Renderers.Templates;
-using Welririx.Core.Web.Services;
 using Welririx.Core.Messaging.Handlers;
 using Welririx.Core.Messaging.Logging;
 using Welririx.Core.Messaging.Resources;
-using Welririx.Core.ServerApplication;
 using Welririx.Core.Messaging.Listeners;
 
 namespace Welririx.Core.Messaging

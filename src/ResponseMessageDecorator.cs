@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
 using Welririx.Core.Messaging.Logging;
-using Welririx.Core.Messaging.Processing.Values;
 using Welririx.Core.Messaging.Utilities;
 
 namespace Welririx.Core.Messaging

@@ -5,13 +5,8 @@ using Xunit;
 
 namespace Welririx.Core.Messaging.Tests
 {
-    public class ConfigurationTests : IDisposable
+    public class ConfigurationTests
     {
-        public void Dispose()
-        {
-            Settings.Load();
-        }
-
         [Fact]
         public void MessagingSwitchedOffDisablesEveryNoun()
         {

@@ -4,6 +4,7 @@ using Welririx.Core.Interfaces.CoreInterfaces.Messaging;
 using Welririx.Core.Messaging;
 using Welririx.Core.Messaging.Configuration;
 using Welririx.Core.Messaging.Logging;
+using Welririx.Core.Messaging.Resources;
 
 namespace Welririx.Core.Messaging.Handlers
 {

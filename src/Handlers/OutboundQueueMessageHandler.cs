@@ -5,7 +5,6 @@ using Welririx.Core.Interfaces.CoreInterfaces.Messaging;
 using Welririx.Core.Messaging.Configuration;
 using Welririx.Core.Messaging.Logging;
 using Welririx.Core.Messaging.Resources;
-using Welririx.Core.Resources;
 
 namespace Welririx.Core.Messaging.Handlers
 {

@@ -236,7 +236,7 @@ namespace Welririx.Core.Messaging.Mapping
             foreach (IFieldFormatter fieldFormatter in context.FieldFormatters)
             {
                 bool cancelSubMapping = false;
-                fieldFormatter.BeforeMapFrom(context, source, target, translation, ref value, extendedProperties, ref cancelSubMapping);
+                fieldFormatter.BeforeMapFrom(context, source, target, translation, ref value, extendedProperties, out cancelSubMapping);
                 Welririx.Core.Messaging.Logging.Logger.Log.InfoFormat("{0} field formatter BeforeMapFrom invoked. cancelled='{1}'.", fieldFormatter.GetType().FullName, cancelSubMapping);
                 if (cancelSubMapping)
                 {
@@ -263,7 +263,7 @@ namespace Welririx.Core.Messaging.Mapping
             foreach (IFieldFormatter fieldFormatter in context.FieldFormatters)
             {
                 bool cancelSubMapping = false;
-                fieldFormatter.BeforeMapTo(context, source, target, translation, ref value, extendedProperties, ref cancelSubMapping);
+                fieldFormatter.BeforeMapTo(context, source, target, translation, ref value, extendedProperties, out cancelSubMapping);
                 Welririx.Core.Messaging.Logging.Logger.Log.InfoFormat("{0} field formatter BeforeMapTo invoked. cancelled='{1}'.", fieldFormatter.GetType().FullName, cancelSubMapping);
 
                 // Cancellation behaves the same way as in InvokeBeforeMapFrom: the first cancel

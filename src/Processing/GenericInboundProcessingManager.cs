@@ -33,7 +33,7 @@ namespace Welririx.Core.Messaging.Processing
             // which interleave them per formatter.
             foreach (IDataFormatter dataFormatter in dataFormatters)
             {
-                dataFormatter.BeforeMapObjectFrom(context, null, ref output, null, ref mapObjectHandled);
+                dataFormatter.BeforeMapObjectFrom(context, null, ref output, null, out mapObjectHandled);
             }
 
             if (!mapObjectHandled)

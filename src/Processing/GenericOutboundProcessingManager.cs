@@ -29,7 +29,7 @@ namespace Welririx.Core.Messaging.Processing
             foreach (IDataFormatter dataFormatter in dataFormatters)
             {
                 dataFormatter.BeforeMapDocumentTo(context, input, ref container);
-                dataFormatter.BeforeMapObjectTo(context, input, ref container, null, ref mapObjectHandled);
+                dataFormatter.BeforeMapObjectTo(context, input, ref container, null, out mapObjectHandled);
             }
 
             if (!mapObjectHandled)

@@ -99,10 +99,19 @@ namespace Welririx.Core.Business
             get { return Schema.ProductFamily; }
         }
 
-        /// <summary>The key values, joined by commas.</summary>
-        public string PrimaryKey
+        /// <summary>The value of the key column; the values joined by commas for a key of several columns.</summary>
+        public object PrimaryKey
         {
-            get { return string.Join(",", KeyValues().Select(Converter.CastToString)); }
+            get
+            {
+                var keys = KeyValues();
+                return keys.Length == 1 ? keys[0] : string.Join(",", keys.Select(Converter.CastToString));
+            }
+            set
+            {
+                UnderlyingDataStore.SetValue(KeyColumns.Single().Column, value);
+                IsLoaded = false;
+            }
         }
 
         public bool IsLoaded
@@ -704,13 +713,20 @@ namespace Welririx.Core.Business
         public void ReadXml(XmlReader reader)
         {
             var data = UnderlyingDataStore;
+            if (reader.IsEmptyElement)
+            {
+                reader.Read();
+                return;
+            }
             reader.ReadStartElement();
+            reader.MoveToContent();
             while (reader.NodeType == XmlNodeType.Element)
             {
                 var column = reader.LocalName;
                 var text = reader.ReadElementContentAsString();
                 if (data.HasColumn(column))
                     data.SetValue(column, text);
+                reader.MoveToContent();
             }
             reader.ReadEndElement();
         }
@@ -730,7 +746,7 @@ namespace Welririx.Core.Business
 
         public override string ToString()
         {
-            return MonikerName + "[" + PrimaryKey + "]";
+            return MonikerName + "[" + Converter.CastToString(PrimaryKey) + "]";
         }
     }
 }

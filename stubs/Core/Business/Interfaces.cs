@@ -47,7 +47,7 @@ namespace Welririx.Core.Business
         string MonikerName { get; }
         string ComponentName { get; }
         string TablesProductFamily { get; }
-        string PrimaryKey { get; }
+        object PrimaryKey { get; set; }
         IAccessUser UserInfo { get; set; }
         bool IsNullRec { get; }
         bool IsEffective { get; }

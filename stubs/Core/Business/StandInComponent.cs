@@ -1,0 +1,232 @@
+// Stand-in for the suite's platform (host): the base of the plain component classes that stand
+// in for the suite's business modules. Their columns are their simple public properties, held in
+// a PropertyData row of the in-memory store.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using Welririx.Core.Data;
+
+namespace Welririx.Core.Business
+{
+    /// <summary>A row whose columns are the simple properties a component class declares.</summary>
+    public class PropertyData : IComponentData
+    {
+        private readonly Dictionary<string, Type> _types;
+        private Dictionary<string, object> _values;
+        private HashSet<string> _nulls = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+        private readonly HashSet<string> _dirty = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+
+        public PropertyData(Type componentType)
+        {
+            _types = componentType.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Where(p => p.DeclaringType != typeof(Component) && p.DeclaringType != typeof(StandInComponent) && p.CanWrite && IsSimple(p.PropertyType))
+                .GroupBy(p => p.Name, StringComparer.OrdinalIgnoreCase)
+                .ToDictionary(g => g.Key, g => g.First().PropertyType, StringComparer.OrdinalIgnoreCase);
+            _values = _types.ToDictionary(t => t.Key, t => NullDefault.For(t.Value), StringComparer.OrdinalIgnoreCase);
+            _nulls.UnionWith(_types.Keys);
+        }
+
+        private PropertyData(PropertyData source)
+        {
+            _types = source._types;
+            _values = new Dictionary<string, object>(source._values, StringComparer.OrdinalIgnoreCase);
+            _nulls = new HashSet<string>(source._nulls, StringComparer.OrdinalIgnoreCase);
+            _dirty = new HashSet<string>(source._dirty, StringComparer.OrdinalIgnoreCase);
+        }
+
+        private static bool IsSimple(Type type)
+        {
+            type = Nullable.GetUnderlyingType(type) ?? type;
+            return type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(DateTime);
+        }
+
+        public string[] ColumnNames
+        {
+            get { return _types.Keys.ToArray(); }
+        }
+
+        public bool HasColumn(string column)
+        {
+            return column != null && _types.ContainsKey(column);
+        }
+
+        public Type ColumnType(string column)
+        {
+            return _types[column];
+        }
+
+        public object GetValue(string column)
+        {
+            return _values[column];
+        }
+
+        public void SetValue(string column, object value)
+        {
+            _values[column] = value == null ? NullDefault.For(_types[column]) : Converter.ConvertToType(value, _types[column]);
+            if (NullDefault.IsEmpty(value))
+                _nulls.Add(column);
+            else
+                _nulls.Remove(column);
+            _dirty.Add(column);
+        }
+
+        public void SetNullValue(string column)
+        {
+            _values[column] = NullDefault.For(_types[column]);
+            _nulls.Add(column);
+            _dirty.Add(column);
+        }
+
+        public bool IsNull(string column)
+        {
+            return _nulls.Contains(column);
+        }
+
+        public bool IsDirty(string column)
+        {
+            return _dirty.Contains(column);
+        }
+
+        public bool HasChanges
+        {
+            get { return _dirty.Count > 0; }
+        }
+
+        public void SetDirty(string column)
+        {
+            _dirty.Add(column);
+        }
+
+        public void SetNull(string column)
+        {
+            _nulls.Add(column);
+        }
+
+        public void SetNotNull(string column)
+        {
+            _nulls.Remove(column);
+        }
+
+        public void ClearDirty()
+        {
+            _dirty.Clear();
+        }
+
+        public IComponentData Clone()
+        {
+            return new PropertyData(this);
+        }
+
+        public void CopyFrom(IComponentData source)
+        {
+            var from = (PropertyData)source;
+            _values = new Dictionary<string, object>(from._values, StringComparer.OrdinalIgnoreCase);
+            _nulls = new HashSet<string>(from._nulls, StringComparer.OrdinalIgnoreCase);
+            _dirty.Clear();
+        }
+    }
+
+    /// <summary>
+    /// A component of one table and key column, whose properties read and write its row and load
+    /// it first when its key is set.
+    /// </summary>
+    [Serializable]
+    public abstract class StandInComponent : Component
+    {
+        private readonly PropertyData _data;
+
+        protected StandInComponent(string table, string keyColumn)
+        {
+            m_sTableName = table;
+            KeyColumns.Add(new DBRef(table, keyColumn));
+            _data = new PropertyData(GetType());
+        }
+
+        public override IComponentData UnderlyingDataStore
+        {
+            get { return _data; }
+        }
+
+        protected T Get<T>([CallerMemberName] string name = null)
+        {
+            if (CanAutoLoad(name))
+                LoadByKey();
+            return (T)_data.GetValue(name);
+        }
+
+        protected void Set(object value, [CallerMemberName] string name = null)
+        {
+            if (CanAutoLoad(name))
+                LoadByKey();
+            if (!Equals(_data.GetValue(name), value))
+            {
+                _data.SetValue(name, value);
+                InternalOnPropertyChanged(name, value);
+            }
+        }
+
+        /// <summary>The component of a moniker that the key column holds, loaded when first read.</summary>
+        protected T GetReference<T>(string moniker, string keyColumn) where T : class
+        {
+            var key = _data.GetValue(keyColumn);
+            if (NullDefault.IsEmpty(key))
+                return null;
+            var component = ServerApplication.NewComponent(moniker, UserInfo);
+            component.PrimaryKey = key;
+            return component as T;
+        }
+
+        /// <summary>Points the key column at a component, or clears it.</summary>
+        protected void SetReference(IComponent component, string keyColumn)
+        {
+            Set(component == null ? null : component.PrimaryKey, keyColumn);
+        }
+
+        /// <summary>The child collection of a moniker, linked to this component's key.</summary>
+        protected T GetChildren<T>(string collectionMoniker, string commonId) where T : class
+        {
+            IComponent collection;
+            if (GetChild(collectionMoniker, commonId, out collection)[0].Code == (long)ResultValue.COMPONENT_NEW_CHILD)
+            {
+                var link = ((Component)collection).ParentLinkages.Single();
+                collection.UnderlyingDataStore.SetValue(link.ChildColumn, PrimaryKey);
+            }
+            return collection as T;
+        }
+    }
+
+    /// <summary>
+    /// The children of one moniker, whose parent key column holds their parent's key.
+    /// </summary>
+    [Serializable]
+    public class StandInCollection<T> : ComponentCollection where T : StandInComponent, new()
+    {
+        private readonly PropertyData _data = new PropertyData(typeof(T));
+
+        public StandInCollection()
+        {
+            var prototype = new T();
+            m_sTableName = prototype.TableName;
+            KeyColumns.AddRange(prototype.KeyColumns);
+        }
+
+        /// <summary>A collection of children, linked to their parent's table through a column.</summary>
+        protected StandInCollection(string parentKeyColumn, string parentTable, string parentColumn)
+            : this()
+        {
+            ParentLinkages.Add(new DBParentLinkage(parentKeyColumn, parentColumn, parentTable));
+        }
+
+        protected override string ChildMoniker
+        {
+            get { return typeof(T).FullName; }
+        }
+
+        public override IComponentData UnderlyingDataStore
+        {
+            get { return _data; }
+        }
+    }
+}

@@ -1,0 +1,24 @@
+// Stand-in for the suite's property module (Welririx.Property): the members the messaging
+// module calls, on plain components the in-memory store holds.
+using Welririx.Core.Business;
+
+namespace Welririx.Property
+{
+    public interface IAddress : IComponent
+    {
+        int AddressKey { get; set; }
+        double GPSXCoordinate { get; set; }
+        double GPSYCoordinate { get; set; }
+    }
+
+    public class Address : StandInComponent, IAddress
+    {
+        public Address() : base("ADDRESS", "AddressKey")
+        {
+        }
+
+        public int AddressKey { get => Get<int>(); set => Set(value); }
+        public double GPSXCoordinate { get => Get<double>(); set => Set(value); }
+        public double GPSYCoordinate { get => Get<double>(); set => Set(value); }
+    }
+}
