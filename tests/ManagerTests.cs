@@ -156,7 +156,10 @@ namespace Welririx.Core.Messaging.Tests
             _host.Run("add Welririx.Property.Address GPSXCoordinate=3", "export Address Sync Welririx.Property.Address 1",
                 "receive Address Process " + Message("bad.xml", "<Address>"), "process-imports");
 
-            Assert.Equal(new[] { "BeforeExported Address", "AfterExported Address", "BeforeImported Address", "ImportFailure Address" }, RecordingListener.Calls);
+            // The failed import's acknowledgement is exported, and heard, before the failure reaches
+            // the listener configured after the default one.
+            Assert.Equal(new[] { "BeforeExported Address", "AfterExported Address", "BeforeImported Address",
+                "BeforeExported Address", "AfterExported Address", "ImportFailure Address" }, RecordingListener.Calls);
             Assert.Equal(new[] { "AfterMessageExported 1" }, events);
         }
 

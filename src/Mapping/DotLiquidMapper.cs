@@ -73,7 +73,7 @@ namespace Welririx.Core.Messaging.Mapping
 
 			var t = FileSystemTemplate.Parse(new FileInfo(translations[0].Source));
 
-			var hash = new RenderParameters();
+			var hash = new RenderParameters(System.Globalization.CultureInfo.InvariantCulture);
 			hash.LocalVariables = new Hash();
 			// The object is exposed as "Model", and each message variable is added under its own
 			// name. A variable named "Model", or two with the same key, makes the hash add fail.
@@ -165,8 +165,11 @@ namespace Welririx.Core.Messaging.Mapping
 	{
 		public static object ToProxy(object obj)
 		{
-			// Strings, primitives, enums, DateTime and nullables pass through unwrapped.
-			// Everything else, including decimal, is wrapped.
+			// Strings, primitives, enums, DateTime and nullables pass through unwrapped. Other
+			// sequences become sequences of proxies, so templates can loop over them; everything
+			// else, including decimal, is wrapped.
+			if (obj is System.Collections.IEnumerable && !(obj is string))
+				return ((System.Collections.IEnumerable)obj).Cast<object>().Select(TypeUtils.ToProxy);
 			return obj != null && !TypeUtils.IsPrimitive(obj.GetType()) ? new DropProxy(obj) : obj;
 		}
 
