@@ -246,7 +246,7 @@ namespace Welririx.Core.Messaging.Mapping
             }
         }
 
-        protected void InvokeAfterMapFrom(IProcessingContext context, XPathNavigator source, IComponent target, IMappingTranslation translation, ref object value, object[] extendedProperties)
+        protected void InvokeAfterMapFrom(IProcessingContext context, XPathNavigator source, IComponent target, IMappingTranslation translation, ref object value, params object[] extendedProperties)
         {
             // After-mapping hooks are called for every formatter in order, with no way to cancel;
             // each one sees the value as changed by the previous formatter.
@@ -276,7 +276,7 @@ namespace Welririx.Core.Messaging.Mapping
             }
         }
 
-        protected void InvokeAfterMapTo(IProcessingContext context, IComponent source, XmlNode target, IMappingTranslation translation, ref string value, object[] extendedProperties)
+        protected void InvokeAfterMapTo(IProcessingContext context, IComponent source, XmlNode target, IMappingTranslation translation, ref string value, params object[] extendedProperties)
         {
             foreach (IFieldFormatter fieldFormatter in context.FieldFormatters)
             {

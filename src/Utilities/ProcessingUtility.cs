@@ -8,7 +8,7 @@ namespace Welririx.Core.Messaging.Utilities
 {
     public static class ProcessingUtility
     {
-        public static void SetVariable(IProcessingContext context, string key, object value)
+        public static void SetVariable(this IProcessingContext context, string key, object value)
         {
             if (context == null)
             {
@@ -33,7 +33,7 @@ namespace Welririx.Core.Messaging.Utilities
             }
         }
 
-        public static object GetVariable(IProcessingContext context, string key, object defaultValue)
+        public static object GetVariable(this IProcessingContext context, string key, object defaultValue)
         {
             if (context == null)
             {
@@ -54,7 +54,7 @@ namespace Welririx.Core.Messaging.Utilities
             return defaultValue; 
         }
 
-        public static T GetVariable<T>(IProcessingContext context, string key, T defaultValue)
+        public static T GetVariable<T>(this IProcessingContext context, string key, T defaultValue)
         {
             if ((context == null))
             {

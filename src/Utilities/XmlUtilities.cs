@@ -11,7 +11,7 @@ namespace Welririx.Core.Messaging.Utilities
         /// <summary>
         /// Creates an XmlNamespaceManager from an XmlNode.
         /// </summary>
-        public static XmlNamespaceManager CreateNamespaceManager(XmlNode node) {
+        public static XmlNamespaceManager CreateNamespaceManager(this XmlNode node) {
             if (node == null) throw new ArgumentNullException("node");
 
             var document = XmlUtilities.GetDocument(node);
@@ -59,7 +59,7 @@ namespace Welririx.Core.Messaging.Utilities
         /// <summary>
         /// Adds namespace to manager for specified prefix.
         /// </summary>
-        public static void SetNamespace(XmlNamespaceManager manager, string prefix, string uri)
+        public static void SetNamespace(this XmlNamespaceManager manager, string prefix, string uri)
         {
             string existingNamespaceUri = manager.LookupNamespace(prefix);
             // A prefix already mapped to a different URI is rebound so the latest value wins; a

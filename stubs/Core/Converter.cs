@@ -69,6 +69,15 @@ namespace Welririx.Core
             }
         }
 
+        /// <summary>Converts a value to the type of a full name.</summary>
+        public static object ConvertToType(object value, string typeName)
+        {
+            var type = ServerApplication.FindType(typeName);
+            if (type == null)
+                throw new ArgumentException("Unknown type " + typeName);
+            return ConvertToType(value, type);
+        }
+
         /// <summary>Converts a value to a type, enums and nullable types included.</summary>
         public static object ConvertToType(object value, Type type)
         {

@@ -43,6 +43,11 @@ namespace Welririx.Core
             return NewComponent(moniker, user);
         }
 
+        public static Data.SchemaLoader GetSchemaLoader(Data.CDBProvider provider)
+        {
+            return new Data.SchemaLoader();
+        }
+
         public static bool MonikerExists(string moniker)
         {
             var type = FindType(moniker);

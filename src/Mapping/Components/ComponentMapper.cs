@@ -6,7 +6,6 @@ using System.Xml.XPath;
 using System.Reflection;
 using Welririx.Core;
 using Welririx.Core.Business;
-using Welririx.Core.Exceptions;
 using Welririx.Core.Messaging.Logging;
 using Welririx.Core.Messaging.Processing;
 using Welririx.Core.Messaging.Utilities;
@@ -14,8 +13,6 @@ using Welririx.Core.Messaging.Resources;
 using System.Linq;
 using Welririx.Core.Messaging;
 using Welririx.Core.Messaging.Processing.Components.Import.Utilities;
-using Welririx.Core.Messaging.Configuration.Import;
-using Welririx.Core.Messaging.Services.Engine.Integration;
 
 namespace Welririx.Core.Messaging.Mapping.Components
 {

@@ -6,7 +6,6 @@ using System.Xml.Linq;
 using System.Xml.XPath;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.Messaging.CustomFormatters;
 using Welririx.Core.Messaging.Logging;
 using Welririx.Core.Messaging.Mapping.Components.Formatters;
 using Welririx.Core.Messaging.Utilities;

@@ -148,6 +148,12 @@ namespace Welririx.Core.Business
 
         public bool ProcessCollectionsRecursively { get; set; }
 
+        /// <summary>The database provider of the component's user.</summary>
+        public CDBProvider GetProvider()
+        {
+            return UserInfo.GetProvider();
+        }
+
         protected ComponentDataSource DataSrc
         {
             get { return new ComponentDataSource(); }
@@ -184,7 +190,7 @@ namespace Welririx.Core.Business
                     Name = column,
                     CommonID = column,
                     ParentObject = table,
-                    DataType = isKey && (type == typeof(long) || type == typeof(int)) ? "G" : DataTypeOf(type),
+                    DataType = DataTypeOf(type),
                     Key = isKey ? "PRIMARY" : null
                 });
                 if (isKey)
@@ -205,9 +211,13 @@ namespace Welririx.Core.Business
                 return "V";
             if (type == typeof(DateTime))
                 return "T";
-            if (type == typeof(int) || type == typeof(long) || type == typeof(short))
+            if (type == typeof(long))
+                return "G";
+            if (type == typeof(int) || type == typeof(short) || type.IsEnum)
                 return "I";
-            return "N";
+            if (type == typeof(bool))
+                return "B";
+            return "D";
         }
 
         protected virtual Result GetTheSchemaTable(out SchemaTable oTable)
@@ -265,6 +275,11 @@ namespace Welririx.Core.Business
                 return Result.Success;
             }
             return SetProperty(name, value);
+        }
+
+        public T GetProperty<T>(string name)
+        {
+            return (T)Converter.ConvertToType(GetProperty(name), typeof(T));
         }
 
         public object GetProperty(string name)
@@ -656,15 +671,15 @@ namespace Welririx.Core.Business
             var schema = Schema;
             foreach (var keyColumn in KeyColumns)
             {
-                var column = schema.Columns.GetByName(keyColumn.Column);
                 var value = data.GetValue(keyColumn.Column);
-                if (column != null && column.IsIdentity && (NullDefault.IsEmpty(value) || schema.HasNullRec && IsOne(value)))
+                var type = data.ColumnType(keyColumn.Column);
+                if ((type == typeof(long) || type == typeof(int)) && (NullDefault.IsEmpty(value) || schema.HasNullRec && IsOne(value)))
                     data.SetValue(keyColumn.Column, MemoryStore.NextKey(m_sTableName, schema.HasNullRec));
                 key = data.GetValue(keyColumn.Column);
             }
             if (KeyColumns.Count > 0 && MemoryStore.Find(m_sTableName, KeyNames(), data) != null)
                 return new Result(2026L, ResultSeverity.Error, string.Format("A '{0}' with key '{1}' exists already.", ComponentName, key));
-            foreach (var column in schema.Columns.Values.Where(c => c.DefaultValue == SqlDialect.CurrentDateFunction && data.HasColumn(c.Name)))
+            foreach (var column in schema.Columns.Where(c => c.DefaultValue == SqlDialect.CurrentDateFunction && data.HasColumn(c.Name)))
             {
                 if (NullDefault.IsEmpty(data.GetValue(column.Name)))
                     data.SetValue(column.Name, DateTime.Now);

@@ -24,6 +24,12 @@ namespace Welririx.Core.Business
     public interface IReadOnlyComponent
     {
         bool IsLoaded { get; }
+        string MonikerName { get; }
+    }
+
+    /// <summary>A component whose class the host extends at run time.</summary>
+    public interface IEnhancedComponent : IComponent
+    {
     }
 
     public interface INonValidateComponent
@@ -44,7 +50,6 @@ namespace Welririx.Core.Business
     /// <summary>A business component: one row of a table, with its children.</summary>
     public interface IComponent : IReadOnlyComponent, ITransactable
     {
-        string MonikerName { get; }
         string ComponentName { get; }
         string TablesProductFamily { get; }
         object PrimaryKey { get; set; }
@@ -55,6 +60,7 @@ namespace Welririx.Core.Business
         bool IsReadOnly { get; }
         ComponentProcessStatus ComponentStatus { get; set; }
         ComponentBatchFlags BatchFlags { get; set; }
+        bool ProcessCollectionsRecursively { get; set; }
         IComponentData UnderlyingDataStore { get; }
         Result Add();
         Result Update();
@@ -70,8 +76,11 @@ namespace Welririx.Core.Business
         object GetDataValue(string name);
         Result SetDataValue(string name, object value);
         object GetProperty(string name);
+        T GetProperty<T>(string name);
         Result SetProperty(string name, object value);
         SchemaTable GetTheSchemaTable();
+        string TableName { get; }
+        CDBProvider GetProvider();
     }
 
     /// <summary>A collection of business components of one moniker.</summary>

@@ -44,7 +44,7 @@ namespace Welririx.Core.Business
             foreach (var operative in operatives)
             {
                 var byId = operative as IDOperativeByCommonID;
-                if (byId != null && byId.IsOrderBy)
+                if (byId != null && (byId.IsOrderBy || byId.IsSelect))
                     continue;
                 var value = Evaluate(component, operative);
                 result = result == null ? value : join == Concatinator.And ? result.Value && value : result.Value || value;

@@ -6,7 +6,7 @@ namespace Welririx.Core.Data.Mapping
 {
     public static class CommonMapperUtils
     {
-        /// <summary>The text as the column's type: G (identity) long, I int, T date, F/D number, else text.</summary>
+        /// <summary>The text as the column's type: G long, I int, D decimal, T date, else text.</summary>
         public static object MapValue(SchemaColumn column, string value)
         {
             switch (column.DataType)
@@ -17,7 +17,6 @@ namespace Welririx.Core.Data.Mapping
                     return Convert.ToInt32(value, CultureInfo.InvariantCulture);
                 case "T":
                     return Convert.ToDateTime(value, CultureInfo.InvariantCulture);
-                case "F":
                 case "D":
                     return Convert.ToDecimal(value, CultureInfo.InvariantCulture);
                 default:

@@ -1,6 +1,6 @@
 // Stand-in for the suite's platform (host): statements run against the in-memory store. It runs
-// the two stored procedures the module calls, and the plain "UPDATE t SET c = NULL, ... WHERE
-// c = @p" and "DELETE FROM t WHERE c = @p" statements it issues; any other statement fails.
+// the two stored procedures the module calls, and the plain "UPDATE t SET c = NULL | @p, ...
+// WHERE c = @p" and "DELETE FROM t WHERE c = @p" statements it issues; any other statement fails.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -71,7 +71,7 @@ namespace Welririx.Core.Data
         private const int ReadyToProcess = 1;
         private const int AwaitingTransmission = 3;
 
-        private static readonly Regex UpdateToNull = new Regex(@"^\s*UPDATE\s+(?<table>[\w.]+)\s+SET\s+(?<sets>\w+\s*=\s*NULL(\s*,\s*\w+\s*=\s*NULL)*)\s+WHERE\s+(?<column>\w+)\s*=\s*(?<param>@\w+)\s*$", RegexOptions.IgnoreCase);
+        private static readonly Regex UpdateWhere = new Regex(@"^\s*UPDATE\s+(?<table>[\w.]+)\s+SET\s+(?<sets>\w+\s*=\s*(NULL|@\w+)(\s*,\s*\w+\s*=\s*(NULL|@\w+))*)\s+WHERE\s+(?<column>\w+)\s*=\s*(?<param>@\w+)\s*$", RegexOptions.IgnoreCase);
         private static readonly Regex DeleteWhere = new Regex(@"^\s*DELETE\s+FROM\s+(?<table>[\w.]+)\s+WHERE\s+(?<column>\w+)\s*=\s*(?<param>@\w+)\s*$", RegexOptions.IgnoreCase);
 
         /// <summary>Runs a statement that selects nothing; answers the rows it changed.</summary>
@@ -82,16 +82,22 @@ namespace Welririx.Core.Data
             {
                 if (statement.StatementType == DBStatementType.StoredProcedure)
                     return RunProcedure(statement, out rowsAffected);
-                var update = UpdateToNull.Match(statement.Statement);
+                var update = UpdateWhere.Match(statement.Statement);
                 if (update.Success)
                 {
                     var value = statement.Parameters[update.Groups["param"].Value];
                     var column = update.Groups["column"].Value;
-                    var columns = update.Groups["sets"].Value.Split(',').Select(s => s.Split('=')[0].Trim()).ToArray();
+                    var sets = update.Groups["sets"].Value.Split(',').Select(s => s.Split('=')).ToArray();
                     rowsAffected = MemoryStore.Change(update.Groups["table"].Value, r => Same(r.GetValue(column), value), r =>
                     {
-                        foreach (var set in columns)
-                            r.SetNullValue(set);
+                        foreach (var set in sets)
+                        {
+                            var source = set[1].Trim();
+                            if (source.StartsWith("@"))
+                                r.SetValue(set[0].Trim(), statement.Parameters[source]);
+                            else
+                                r.SetNullValue(set[0].Trim());
+                        }
                     });
                     return Result.Success;
                 }
@@ -109,6 +115,42 @@ namespace Welririx.Core.Data
                 return new Result("DataServices", 2043, ResultSeverity.Error, "The statement failed: " + statement.Statement, ex);
             }
             return new Result("DataServices", 2044, ResultSeverity.Error, "The statement is not supported: " + statement.Statement);
+        }
+
+        public static Result ExecSQLNonSelect(CDBProvider provider, string statement, DBParameterCollection parameters)
+        {
+            int rowsAffected;
+            return ExecSqlNonSelect(provider, new DBStmtAndAll(statement, parameters), out rowsAffected);
+        }
+
+        /// <summary>Selects rows; the store answers no select, so this always fails with a Result.</summary>
+        public static Result ExecSQL(CDBProvider provider, string statement, DBParameterCollection parameters, out System.Data.DataSet data)
+        {
+            data = new System.Data.DataSet();
+            return new Result("DataServices", 2044, ResultSeverity.Error, "The statement is not supported: " + statement);
+        }
+
+        /// <summary>
+        /// Runs a function in a named transaction and checks its answer; a check or function that
+        /// throws rolls the transaction back and the exception goes on. The store nests every
+        /// transaction, so joining an open one needs nothing more.
+        /// </summary>
+        public static T WrapInTransaction<T>(Func<T> function, Action<T> check, bool joinOpenTransaction)
+        {
+            var name = "T_" + Guid.NewGuid().ToString("N");
+            MemoryStore.BeginTransaction(name).Assert();
+            try
+            {
+                var answer = function();
+                check(answer);
+                MemoryStore.CommitTransaction(name).Assert();
+                return answer;
+            }
+            catch
+            {
+                MemoryStore.RollBackTransaction(name);
+                throw;
+            }
         }
 
         private static Result RunProcedure(DBStmtAndAll statement, out int rowsAffected)

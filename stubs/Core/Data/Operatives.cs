@@ -57,6 +57,13 @@ namespace Welririx.Core.Data
         {
         }
 
+        /// <summary>Names the table (product family and common ID) a query selects from.</summary>
+        public IDOperativeByCommonID(string productFamily, string commonId)
+            : this(productFamily, commonId, ComparisonOperator.Equals, null)
+        {
+            IsSelect = true;
+        }
+
         public IDOperativeByCommonID(string productFamily, string commonId, OrderByDirection direction)
             : this(productFamily, commonId, ComparisonOperator.Equals, null)
         {
@@ -70,6 +77,7 @@ namespace Welririx.Core.Data
         public object Value { get; }
         public OrderByDirection Direction { get; }
         public bool IsOrderBy { get; }
+        public bool IsSelect { get; }
         public Concatinator Concatinator { get; set; }
     }
 
@@ -89,6 +97,33 @@ namespace Welririx.Core.Data
         public DBOperativeCollection Operatives { get; }
         public Concatinator Inner { get; }
         public Concatinator Concatinator { get; }
+    }
+
+    /// <summary>A condition on a property of the component a search is built for.</summary>
+    public class SearchField
+    {
+        public SearchField(string property, ComparisonOperator comparison, string value)
+        {
+            Property = property;
+            Comparison = comparison;
+            Value = value;
+        }
+
+        public string Property { get; }
+        public ComparisonOperator Comparison { get; }
+        public string Value { get; }
+    }
+
+    public class SearchFieldCollection : List<SearchField>
+    {
+        /// <summary>The conditions as operatives on the component's table, joined by And.</summary>
+        public DBOperativeCollection Build(Business.IComponent component)
+        {
+            var operatives = new DBOperativeCollection();
+            foreach (var field in this)
+                operatives.Add(new IDOperativeByCommonID(component.TablesProductFamily, component.ComponentName + "." + field.Property, field.Comparison, field.Value));
+            return operatives;
+        }
     }
 
     public class DBOperativeCollection : List<IDOperative>

@@ -76,28 +76,64 @@ namespace Welririx.Core.Data
         public string FKeyAsCommonID { get; set; }
         public string FKeyColName { get; set; }
 
-        /// <summary>"G" marks a generated (identity) key.</summary>
-        public bool IsIdentity
+        public bool IsPrimary
+        {
+            get { return Key == "PRIMARY"; }
+        }
+
+        /// <summary>G is a long, I an int, D a decimal, V and N text, T a date.</summary>
+        public bool IsLong
         {
             get { return DataType == "G"; }
         }
+
+        public bool IsInteger
+        {
+            get { return DataType == "I"; }
+        }
+
+        public bool IsDecimal
+        {
+            get { return DataType == "D"; }
+        }
+
+        public bool IsString
+        {
+            get { return DataType == "V" || DataType == "N"; }
+        }
     }
 
-    public class SchemaColumnCollection : Dictionary<string, SchemaColumn>
+    /// <summary>The columns of a table, in the order they were added, found by name.</summary>
+    public class SchemaColumnCollection : IEnumerable<SchemaColumn>
     {
-        public SchemaColumnCollection() : base(StringComparer.OrdinalIgnoreCase)
+        private readonly Dictionary<string, SchemaColumn> _byName = new Dictionary<string, SchemaColumn>(StringComparer.OrdinalIgnoreCase);
+        private readonly List<SchemaColumn> _columns = new List<SchemaColumn>();
+
+        public void Add(string name, SchemaColumn column)
         {
+            _byName.Add(name, column);
+            _columns.Add(column);
         }
 
         public SchemaColumn GetByName(string name)
         {
             SchemaColumn column;
-            return name != null && TryGetValue(name, out column) ? column : null;
+            return name != null && _byName.TryGetValue(name, out column) ? column : null;
+        }
+
+        public IEnumerator<SchemaColumn> GetEnumerator()
+        {
+            return _columns.GetEnumerator();
+        }
+
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
         }
 
         public SchemaColumn GetByCommonID(string commonId)
         {
-            return Values.FirstOrDefault(x => string.Equals(x.CommonID, commonId, StringComparison.OrdinalIgnoreCase));
+            return _columns.FirstOrDefault(x => string.Equals(x.CommonID, commonId, StringComparison.OrdinalIgnoreCase));
         }
     }
 

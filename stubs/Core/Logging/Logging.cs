@@ -37,6 +37,7 @@ namespace Welririx.Core.Logging
         void Warn(object message);
         void WarnFormat(string format, params object[] args);
         void Error(object message);
+        void Error(object message, Exception exception);
         void ErrorFormat(string format, params object[] args);
     }
 
@@ -77,6 +78,7 @@ namespace Welririx.Core.Logging
             public void Warn(object message) => Logger.Write(LogLevel.Warn, Convert.ToString(message));
             public void WarnFormat(string format, params object[] args) => Logger.Write(LogLevel.Warn, Format(format, args));
             public void Error(object message) => Logger.Write(LogLevel.Error, Convert.ToString(message));
+            public void Error(object message, Exception exception) => Logger.Write(LogLevel.Error, Convert.ToString(message) + Environment.NewLine + exception);
             public void ErrorFormat(string format, params object[] args) => Logger.Write(LogLevel.Error, Format(format, args));
 
             private static string Format(string format, object[] args)

@@ -13,7 +13,6 @@ using Welririx.Core.Messaging.Processing.Components.MappingConfiguration.Export;
 using Welririx.Core.Messaging.Logging;
 using Welririx.Core.Messaging.Utilities;
 using Welririx.Core.Security;
-using Welririx.Core.WebServiceUtilities;
 
 namespace Welririx.Core.Messaging.Processing.Components.Export
 {
@@ -604,7 +603,7 @@ namespace Welririx.Core.Messaging.Processing.Components.Export
             {
                 var objectCancelMapping = false;
 
-                dataFormatter.BeforeMapObjectTo(context, source, ref target, extendedProperties, ref objectCancelMapping);
+                dataFormatter.BeforeMapObjectTo(context, source, ref target, extendedProperties, out objectCancelMapping);
 
                 Logger.Log.InfoFormat("{0} data formatter BeforeMapTo invoked. cancelled='{1}'.", dataFormatter.GetType().FullName, objectCancelMapping);
 

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.ObjectRelationalMapping.EntityFramework;
 using Welririx.Core.Security;
 
 namespace Welririx.Core.Messaging.Processing.Components.Import {

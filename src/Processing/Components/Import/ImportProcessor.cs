@@ -17,7 +17,6 @@ namespace Welririx.Core.Messaging.Processing.Components.Import {
     using Welririx.Core.Messaging.Processing.Components.MappingConfiguration;
     using Welririx.Core.Messaging.Processing.Components.MappingConfiguration.Import;
     using Welririx.Core.Messaging.Utilities;
-    using Welririx.Core.ObjectRelationalMapping.EntityFramework;
     using Welririx.Core.Security;
 
        

@@ -31,10 +31,10 @@ namespace Welririx.Core.Messaging.Processing.Components.MappingConfiguration
         switch (configType)
         {
           case ConfigurationType.Import:
-            inputXsd = Utilities.AssemblyUtility.GetEmbeddedResource(typeof(Validation), "Schemas.ImportConfiguration.xsd");
+            inputXsd = Messaging.Utilities.AssemblyUtility.GetEmbeddedResource(typeof(Validation), "Schemas.ImportConfiguration.xsd");
             break;
           case ConfigurationType.Export:
-            inputXsd = Utilities.AssemblyUtility.GetEmbeddedResource(typeof(Validation), "Schemas.ExportConfiguration.xsd");
+            inputXsd = Messaging.Utilities.AssemblyUtility.GetEmbeddedResource(typeof(Validation), "Schemas.ExportConfiguration.xsd");
             break;
           default:
             throw new NotSupportedException("Validation for configuration types other than ConfigurationType.Import are not supported");

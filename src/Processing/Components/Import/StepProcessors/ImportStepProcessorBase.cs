@@ -568,7 +568,7 @@ namespace Welririx.Core.Messaging.Processing.Components.Import.StepProcessors
             Logger.Log.DebugFormat("ImportStepProcessorBase - MapFrom: Mapped xml values to object.");
         }
 
-        protected bool InvokeBeforeObjectMap(IProcessingContext context, ImportRecord record, object[] extendedProperties)
+        protected bool InvokeBeforeObjectMap(IProcessingContext context, ImportRecord record, params object[] extendedProperties)
         {
             var target = record.Message.Component;
             var result = this.InvokeBeforeObjectMap(context, record.Source, ref target, extendedProperties);
@@ -596,7 +596,7 @@ namespace Welririx.Core.Messaging.Processing.Components.Import.StepProcessors
                 // The target is passed by ref as an object. A formatter that returns something
                 // other than an IComponent turns the target into null.
                 var temporaryTarget = target as object;
-                formatter.BeforeMapObjectFrom(context, source, ref temporaryTarget, extendedProperties, ref dataFormatterResult);
+                formatter.BeforeMapObjectFrom(context, source, ref temporaryTarget, extendedProperties, out dataFormatterResult);
                 target = temporaryTarget as IComponent;
 
                 Logger.Log.InfoFormat("{0} data formatter BeforeMapFrom invoked. cancelled='{1}'.", formatter.GetType().FullName, dataFormatterResult);
@@ -615,7 +615,7 @@ namespace Welririx.Core.Messaging.Processing.Components.Import.StepProcessors
             return result;
         }
 
-        protected void InvokeAfterObjectMap(IProcessingContext context, ImportRecord record, object[] extendedProperties)
+        protected void InvokeAfterObjectMap(IProcessingContext context, ImportRecord record, params object[] extendedProperties)
         {
             var target = record.Message.Component;
             this.InvokeAfterObjectMap(context, record.Source, ref target, extendedProperties);

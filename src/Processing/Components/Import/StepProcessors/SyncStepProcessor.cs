@@ -7,7 +7,6 @@ using Welririx.Core;
 using Welririx.Core.Business;
 using Welririx.Core.Messaging.Logging;
 using Welririx.Core.Messaging.Mapping;
-using Welririx.Core.Messaging.Mapping.Attributes;
 using Welririx.Core.Messaging.Mapping.Exceptions;
 using Welririx.Core.Messaging.Processing.Components.Import.ActionProcessors;
 using Welririx.Core.Messaging.Processing.Components.Import.Utilities;
@@ -474,7 +473,7 @@ namespace Welririx.Core.Messaging.Processing.Components.Import.StepProcessors
             object component = ComponentUtility.CreateComponent(context, step.TargetBusinessObject);
             // Mapping with a null source fills the filter component from the step configuration
             // before loading.
-            Mapper.MapFrom(context, null, ref component, translations.ToArray());
+            Mapper.MapFrom(context, (XPathNavigator)null, ref component, translations.ToArray());
             IComponent target = component as IComponent;
 
             Logger.Log.DebugFormat("SyncStepProcessor - GetTargetRecords: Mapped xml values to object.");

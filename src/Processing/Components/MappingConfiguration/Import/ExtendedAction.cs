@@ -1,9 +1,7 @@
 using System.Collections.Generic;
 using System.Xml;
 using System.Xml.Serialization;
-using Welririx.Core.Messaging.Converters;
 using Welririx.Core.Messaging.Configuration;
-using Welririx.Core.Messaging.Resolvers;
 using Welririx.Core.Messaging.Processing.Components;
 
 namespace Welririx.Core.Messaging.Processing.Components.MappingConfiguration.Import
