@@ -3,6 +3,7 @@
 // MessagingManager, and prints what changed in the store.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Welririx.Core;
@@ -23,15 +24,21 @@ namespace Welririx.Messaging.Example
             { "COR_OUTBOX_ENTRY", "C_ID" }
         };
 
-        /// <summary>Loads the settings as the suite's configuration context and tells what they enable.</summary>
-        public void Boot(string settingsPath, TextWriter output)
+        /// <summary>
+        /// Signs the user in with their culture, loads the settings as the suite's configuration
+        /// context and tells what they enable.
+        /// </summary>
+        public MessagingConfig Boot(string settingsPath, TextWriter output)
         {
+            CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US");
+            CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = CultureInfo.DefaultThreadCurrentCulture;
             var settings = MessagingConfig.Load(settingsPath);
             ServerApplication.ConfigContext.SetConfig("MESSAGING", settings);
             output.WriteLine("Messaging enabled: {0}", settings.Config.MessagingEnabled);
             foreach (var mapping in settings.Config.Mappings)
                 output.WriteLine("  {0} {1} {2}: inbound {3}, outbound {4}", mapping.Noun, mapping.Verb, mapping.BusinessObjectMoniker,
                     mapping.Inbound != null ? "yes" : "no", mapping.Outbound != null ? "yes" : "no");
+            return settings;
         }
 
         /// <summary>Runs one command line and prints what it did, or the failure.</summary>

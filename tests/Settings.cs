@@ -35,8 +35,7 @@ namespace Welririx.Core.Messaging.Tests
         public static MessagingConfig Load()
         {
             MemoryStore.Clear();
-            var settings = MessagingConfig.Load(File("config/messaging.xml"));
-            ServerApplication.ConfigContext.SetConfig("MESSAGING", settings);
+            var settings = new MessagingHost().Boot(File("config/messaging.xml"), TextWriter.Null);
             foreach (var factory in new[] { typeof(MessagingConfigurationFactory), typeof(MessagingManagerFactory) })
                 factory.GetField("_instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             return settings;

@@ -294,6 +294,11 @@ namespace Welririx.Core.Business
         public Result SetProperty(string name, object value)
         {
             var property = FindProperty(GetType(), name);
+            if (property == null && UnderlyingDataStore.HasColumn(name))
+            {
+                UnderlyingDataStore.SetValue(name, value);
+                return Result.Success;
+            }
             if (property == null || !property.CanWrite)
                 return new Result((long)ResultValue.COMPONENT_ERROR_INVALIDVALUE, ResultSeverity.Error, string.Format("'{0}' has no settable property '{1}'.", MonikerName, name));
             try

@@ -71,11 +71,12 @@ namespace Welririx.Core.Business
                 Load();
         }
 
+        /// <summary>The columns set on the collection itself (a parent's key, a filter), which its rows must match.</summary>
         private IEnumerable<KeyValuePair<string, object>> LinkValues()
         {
             var data = UnderlyingDataStore;
-            return ParentLinkages.Where(l => data.HasColumn(l.ChildColumn))
-                .Select(l => new KeyValuePair<string, object>(l.ChildColumn, data.GetValue(l.ChildColumn)))
+            return data.ColumnNames.Where(data.IsDirty)
+                .Select(c => new KeyValuePair<string, object>(c, data.GetValue(c)))
                 .Where(v => !NullDefault.IsEmpty(v.Value));
         }
 
@@ -171,8 +172,8 @@ namespace Welririx.Core.Business
         }
 
         /// <summary>
-        /// Loads the rows the conditions accept (a child collection: of its parent only), in the
-        /// given order, from a start row and up to a number of rows (0: all).
+        /// Loads the rows the conditions accept, among those matching the columns set on the
+        /// collection, in the given order, from a start row and up to a number of rows (0: all).
         /// </summary>
         public virtual Result Load(DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection orderby, bool CheckNull, bool bRequiresJoin, int startRow, int maxRows)
         {
@@ -180,7 +181,7 @@ namespace Welririx.Core.Business
             var prototype = ServerApplication.NewComponent(ChildMoniker, UserInfo) as Component;
             if (prototype == null)
                 return new Result(2025L, ResultSeverity.Error, "Unknown child moniker " + ChildMoniker);
-            var links = Parent != null ? LinkValues().ToArray() : new KeyValuePair<string, object>[0];
+            var links = LinkValues().ToArray();
             Func<IComponentData, bool> linked = r => links.All(l => Equals(r.GetValue(l.Key), l.Value));
             var found = Query.Run(prototype.GetType(), prototype.TableName, UserInfo, where, orderby, linked).Skip(startRow);
             if (maxRows > 0)

@@ -70,6 +70,7 @@ namespace Welririx.Core.Business
         Result LoadByKey();
         Result LoadByID();
         Result Load(DBOperativeCollection oColl);
+        Result Load(DBOperativeCollection oSelectColl, DBOperativeCollection oWhereColl, DBOperativeCollection oOrderByColl = null);
         Result Load(DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection orderby, bool CheckNull, bool bRequiresJoin, MappingScope scope);
         Result CheckInDatabase();
         Result CheckRequiredIDs();
