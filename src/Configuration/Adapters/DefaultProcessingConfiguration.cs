@@ -165,7 +165,7 @@ namespace Welririx.Core.Messaging.Configuration.Adapters
                 // An empty extension type name adds nothing from configuration. Unlike for
                 // managers, there is no fallback default.
                 if (!string.IsNullOrWhiteSpace(overrideManagerType))
-                    overrideManagers.Add(ServerApplication.Resolve<IProcessorExtension>());
+                    overrideManagers.Add(ServerApplication.Resolve<IProcessorExtension>(overrideManagerType));
             }
             // Extensions may legitimately come back as an empty array, because no minimum is
             // enforced.
@@ -196,7 +196,7 @@ namespace Welririx.Core.Messaging.Configuration.Adapters
                 var overrideManagerType = mapping.Outbound.ProcessorExtensionType;
                 // A configured extension is added only when the Outbound section names one.
                 if (!string.IsNullOrWhiteSpace(overrideManagerType))
-                    overrideManagers.Add(ServerApplication.Resolve<IProcessorExtension>());
+                    overrideManagers.Add(ServerApplication.Resolve<IProcessorExtension>(overrideManagerType));
             }
             var resolvedDefaultManagers = MergeTypesFromAttributes<ProcessorExtensionAttribute, IProcessorExtension>(
                  obj => obj.Direction == MessageDirection.Export &&

@@ -30,6 +30,8 @@ namespace Welririx.Core.Messaging.Processing.Components.Import
 
                 bool success = Enum.TryParse<ImportAction>(action, true, out importAction);
 
+                if (!success) throw new InvalidCastException(string.Format("Unknown import action found; '{0}'.", action.Trim()));
+
                 if (importAction == ImportAction.None)
                 {
                     isNone = true;
@@ -38,8 +40,6 @@ namespace Welririx.Core.Messaging.Processing.Components.Import
                 }
 
                 aggregate |= importAction;
-
-                if (!success) throw new InvalidCastException(string.Format("Unknown import action found; '{0}'.", action.Trim()));
             }
 
             // Clears the None bit unless None was listed explicitly.
