@@ -123,7 +123,18 @@ namespace Welririx.Messaging.Example
             if (loaded.IsNoDataFound)
                 throw new ApplicationException(string.Format("No {0} {1}.", moniker, key));
             var message = MessageFactory.CreateOutboundMessage(component, trigger, moniker, verb);
-            message.Noun = noun;
+            if (message.Noun != noun)
+            {
+                // The suite names the noun; the headers the factory made for the configured one
+                // are made again for it.
+                var configuration = MessagingConfigurationFactory.Instance;
+                var headers = message.Headers;
+                headers.BodType = verb.Verb + "." + noun;
+                headers.ToLogicalId = configuration.GetToLogicalId(noun, verb, moniker);
+                headers.MessageId = configuration.GenerateUniqueMessageName(noun, verb);
+                message.Headers = headers;
+                message.Noun = noun;
+            }
             MessagingManagerFactory.Instance.Export(message);
         }
 

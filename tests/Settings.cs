@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Welririx.Core;
 using Welririx.Core.ConfigurationNew.Derived.Messaging;
@@ -16,6 +17,40 @@ namespace Welririx.Core.Messaging.Tests
     /// </summary>
     public static class Settings
     {
+        /// <summary>The status of the last inbox log.</summary>
+        public static InboundMessageStatus LastImport
+        {
+            get { return (InboundMessageStatus)(int)MemoryStore.Rows("INBOXENTRYLOG").Last().GetValue("STATUS"); }
+        }
+
+        /// <summary>The failure text of the last inbox log.</summary>
+        public static string LastImportError
+        {
+            get
+            {
+                var key = MemoryStore.Rows("INBOXENTRYLOG").Last().GetValue("PROCESSINGRESULT");
+                var row = MemoryStore.Rows("MessageDataStorage").FirstOrDefault(r => Equals(r.GetValue("MESSAGEDATAKEY"), key));
+                return row == null ? null : (string)row.GetValue("MESSAGEDATA");
+            }
+        }
+
+        /// <summary>The XML of the last outbox entry.</summary>
+        public static System.Xml.XmlDocument LastExport
+        {
+            get
+            {
+                var document = new System.Xml.XmlDocument();
+                document.LoadXml((string)MemoryStore.Rows("COR_OUTBOX_ENTRY").Last().GetValue("C_XML"));
+                return document;
+            }
+        }
+
+        /// <summary>The values of a column over a table's rows.</summary>
+        public static object[] Column(string table, string column)
+        {
+            return MemoryStore.Rows(table).Select(r => r.GetValue(column)).ToArray();
+        }
+
         public static string Root
         {
             get
@@ -46,6 +81,14 @@ namespace Welririx.Core.Messaging.Tests
     public class Host
     {
         private readonly MessagingHost _host = new MessagingHost();
+
+        /// <summary>Receives a message written to a file, and processes the imports.</summary>
+        public string Import(string noun, string verb, string xml)
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".xml");
+            System.IO.File.WriteAllText(path, xml);
+            return Run("receive " + noun + " " + verb + " " + path, "process-imports");
+        }
 
         public string Run(params string[] lines)
         {

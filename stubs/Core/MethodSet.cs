@@ -29,8 +29,16 @@ namespace Welririx.Core
             return GetTypeMemberInfo(type, name, MemberTypes.All, BindingFlags.Public | BindingFlags.Instance);
         }
 
+        /// <summary>The member of a name; a dotted name is followed through the member types on the way.</summary>
         public static MemberInfo GetTypeMemberInfo(Type type, string name, MemberTypes memberTypes, BindingFlags flags)
         {
+            var dot = name.IndexOf('.');
+            if (dot > 0)
+            {
+                var owner = GetTypeMemberInfo(type, name.Substring(0, dot), MemberTypes.Property | MemberTypes.Field, flags);
+                var ownerType = owner is PropertyInfo ? ((PropertyInfo)owner).PropertyType : owner is FieldInfo ? ((FieldInfo)owner).FieldType : null;
+                return ownerType == null ? null : GetTypeMemberInfo(ownerType, name.Substring(dot + 1), memberTypes, flags);
+            }
             if ((flags & (BindingFlags.Public | BindingFlags.NonPublic)) == 0)
                 flags |= BindingFlags.Public;
             if ((flags & (BindingFlags.Instance | BindingFlags.Static)) == 0)

@@ -9,6 +9,7 @@ namespace Welririx.Property
         int AddressKey { get; set; }
         double GPSXCoordinate { get; set; }
         double GPSYCoordinate { get; set; }
+        bool IsCurrent { get; set; }
     }
 
     public class Address : StandInComponent, IAddress
@@ -20,5 +21,23 @@ namespace Welririx.Property
         public int AddressKey { get => Get<int>(); set => Set(value); }
         public double GPSXCoordinate { get => Get<double>(); set => Set(value); }
         public double GPSYCoordinate { get => Get<double>(); set => Set(value); }
+        public bool IsCurrent { get => Get<bool>(); set => Set(value); }
+    }
+
+    public interface IParcel : IComponent
+    {
+        string ParcelID { get; set; }
+        bool IsCurrent { get; set; }
+    }
+
+    public class Parcel : StandInComponent, IParcel
+    {
+        public Parcel() : base("PARCEL", "ParcelKey")
+        {
+        }
+
+        public int ParcelKey { get => Get<int>(); set => Set(value); }
+        public string ParcelID { get => Get<string>(); set => Set(value); }
+        public bool IsCurrent { get => Get<bool>(); set => Set(value); }
     }
 }

@@ -282,17 +282,32 @@ namespace Welririx.Core.Business
             return (T)Converter.ConvertToType(GetProperty(name), typeof(T));
         }
 
+        /// <summary>A property by name; a dotted name goes through the components on the way.</summary>
         public object GetProperty(string name)
         {
+            var dot = name.IndexOf('.');
+            if (dot > 0)
+            {
+                var owner = GetProperty(name.Substring(0, dot)) as IComponent;
+                return owner == null ? null : owner.GetProperty(name.Substring(dot + 1));
+            }
             var property = FindProperty(GetType(), name);
             if (property == null)
                 throw new ArgumentException(string.Format("'{0}' has no property '{1}'.", MonikerName, name));
             return property.GetValue(this);
         }
 
-        /// <summary>Sets a property by name, converting the value to the property's type.</summary>
+        /// <summary>Sets a property by name (dotted: of a component on the way), converting the value to its type.</summary>
         public Result SetProperty(string name, object value)
         {
+            var dot = name.IndexOf('.');
+            if (dot > 0)
+            {
+                var owner = GetProperty(name.Substring(0, dot)) as IComponent;
+                if (owner == null)
+                    return new Result((long)ResultValue.COMPONENT_ERROR_INVALIDVALUE, ResultSeverity.Error, string.Format("'{0}' has no component '{1}'.", MonikerName, name.Substring(0, dot)));
+                return owner.SetProperty(name.Substring(dot + 1), value);
+            }
             var property = FindProperty(GetType(), name);
             if (property == null && UnderlyingDataStore.HasColumn(name))
             {
@@ -450,6 +465,16 @@ namespace Welririx.Core.Business
             return Result.Success;
         }
 
+        /// <summary>Loads the first row of this table whose component the predicate accepts.</summary>
+        public Result Load<T>(Func<T, bool> predicate) where T : class
+        {
+            var found = Query.Run(GetType(), m_sTableName, UserInfo, null, null, null).FirstOrDefault(c => predicate(c as T));
+            if (found == null)
+                return Result.NoDataFound;
+            Loaded(found.UnderlyingDataStore);
+            return Result.Success;
+        }
+
         internal void Loaded(IComponentData row)
         {
             _loading = true;
@@ -506,6 +531,13 @@ namespace Welririx.Core.Business
             comp = ServerApplication.NewComponent(moniker, UserInfo);
             _children[commonId] = comp;
             return new Result((long)ResultValue.COMPONENT_NEW_CHILD, ResultSeverity.Info, "New child " + commonId);
+        }
+
+        /// <summary>The child or reference cached under a common ID, if any.</summary>
+        internal IComponent CachedChild(string commonId)
+        {
+            IComponent child;
+            return _children.TryGetValue(commonId, out child) ? child : null;
         }
 
         protected void SetChild(string moniker, string commonId, IComponent comp)

@@ -69,6 +69,7 @@ namespace Welririx.Core.Business
         Result Load();
         Result LoadByKey();
         Result LoadByID();
+        Result Load<T>(Func<T, bool> predicate) where T : class;
         Result Load(DBOperativeCollection oColl);
         Result Load(DBOperativeCollection oSelectColl, DBOperativeCollection oWhereColl, DBOperativeCollection oOrderByColl = null);
         Result Load(DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection orderby, bool CheckNull, bool bRequiresJoin, MappingScope scope);

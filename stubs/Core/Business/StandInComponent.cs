@@ -136,6 +136,7 @@ namespace Welririx.Core.Business
     public abstract class StandInComponent : Component
     {
         private readonly PropertyData _data;
+        private readonly Dictionary<string, string> _references = new Dictionary<string, string>();
 
         protected StandInComponent(string table, string keyColumn)
         {
@@ -167,21 +168,60 @@ namespace Welririx.Core.Business
             }
         }
 
-        /// <summary>The component of a moniker that the key column holds, loaded when first read.</summary>
-        protected T GetReference<T>(string moniker, string keyColumn) where T : class
+        /// <summary>
+        /// The component of a moniker that a key column holds, made once and loaded when first
+        /// read; changing its key points the column at another record when this one is saved.
+        /// </summary>
+        protected T GetReference<T>(string moniker, string keyColumn, [CallerMemberName] string name = null) where T : class
         {
-            var key = _data.GetValue(keyColumn);
-            if (NullDefault.IsEmpty(key))
-                return null;
-            var component = ServerApplication.NewComponent(moniker, UserInfo);
-            component.PrimaryKey = key;
+            if (CanAutoLoad(name))
+                LoadByKey();
+            IComponent component = null;
+            if (GetChild(moniker, name, ref component, true)[0].Code == (long)ResultValue.COMPONENT_NEW_CHILD)
+            {
+                _references[name] = keyColumn;
+                var key = _data.GetValue(keyColumn);
+                if (!NullDefault.IsEmpty(key))
+                    component.PrimaryKey = key;
+            }
             return component as T;
         }
 
-        /// <summary>Points the key column at a component, or clears it.</summary>
-        protected void SetReference(IComponent component, string keyColumn)
+        /// <summary>Points a key column at a component, or clears it.</summary>
+        protected void SetReference(IComponent component, string keyColumn, [CallerMemberName] string name = null)
         {
-            Set(component == null ? null : component.PrimaryKey, keyColumn);
+            if (component == null)
+            {
+                RemoveChild(null, name);
+                Set(null, keyColumn);
+            }
+            else
+            {
+                SetChild(null, name, component);
+                _references[name] = keyColumn;
+                Set(component.PrimaryKey, keyColumn);
+            }
+        }
+
+        /// <summary>
+        /// Points the key columns at the referenced components: one given another key is pointed
+        /// at, one otherwise changed is saved first.
+        /// </summary>
+        protected override Result CheckChildrenInDatabase()
+        {
+            var result = Result.Success;
+            foreach (var reference in _references)
+            {
+                var component = CachedChild(reference.Key);
+                if (component == null)
+                    continue;
+                var keyChanged = ((Component)component).KeyNames().Any(component.UnderlyingDataStore.IsDirty);
+                if (!keyChanged && component.UnderlyingDataStore.HasChanges)
+                    result += component.AddOrUpdate();
+                if (!NullDefault.IsEmpty(component.PrimaryKey) && !Equals(Converter.ConvertToType(component.PrimaryKey, _data.ColumnType(reference.Value)), _data.GetValue(reference.Value)))
+                    _data.SetValue(reference.Value, component.PrimaryKey);
+            }
+            return result;
         }
 
         /// <summary>The child collection of a moniker, linked to this component's key.</summary>

@@ -4,9 +4,7 @@ using Welririx.Core.Business;
 using Welririx.Core.Messaging;
 using Welririx.Core.Messaging.Mapping.Components;
 using Welririx.Core.Messaging.Processing;
-using Welririx.Core.Messaging.Security;
 using Welririx.Core.Messaging.Utilities;
-using Welririx.Serialization;
 using System;
 using System.Xml.XPath;
 

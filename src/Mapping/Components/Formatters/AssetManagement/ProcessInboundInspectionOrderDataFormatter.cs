@@ -3,8 +3,6 @@ using Welririx.Core.Business;
 using Welririx.Core.Messaging;
 using Welririx.Core.Messaging.Mapping.Components;
 using Welririx.Core.Messaging.Processing;
-using Welririx.Core.Messaging.Security;
-using Welririx.Serialization;
 using System;
 using System.Xml;
 using System.Xml.XPath;

@@ -7,13 +7,9 @@ using System.Xml.XPath;
 using Welririx.AssetManagement;
 using Welririx.Core.Data;
 using Welririx.Core.Messaging.Processing;
-using Welririx.Core.Messaging.Processing.Components.CrossReferencing;
-using Welririx.Core.Utilities.Messaging;
-using Welririx.Core.Utilities.Messaging.Formatters.Asset.Mapping;
 
 using AssetMgtServiceStatus = Welririx.AssetManagement.AgencyDefined.IServiceStatus;
 using ISimpleAgencyAsset = Welririx.AssetManagement.AgencyDefined.ISimpleAgencyAsset;
-using ReqLineItemsStatus = Welririx.Inventory.MaterialsManagement.ILineItemsStatus;
 
 namespace Welririx.Core.Messaging.Mapping.Components.Formatters.AssetManagement
 {

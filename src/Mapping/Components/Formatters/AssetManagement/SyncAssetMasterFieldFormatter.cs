@@ -4,9 +4,6 @@ using System.Xml.XPath;
 using Welririx.AssetManagement;
 using Welririx.Core.Business;
 using Welririx.Core.Messaging.Processing;
-using Welririx.Core.Messaging.Processing.Components.CrossReferencing;
-using Welririx.Core.Utilities.Messaging;
-using Welririx.Core.Utilities.Messaging.Formatters.Asset.Mapping;
 
 
 namespace Welririx.Core.Messaging.Mapping.Components.Formatters.AssetManagement
