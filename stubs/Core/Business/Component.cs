@@ -167,6 +167,12 @@ namespace Welririx.Core.Business
             get { return Schemas.GetOrAdd(GetType(), t => MakeSchema()); }
         }
 
+        /// <summary>Whether the table keeps a null record under key 1, so that added keys start at 2.</summary>
+        protected virtual bool HasNullRecord
+        {
+            get { return false; }
+        }
+
         private SchemaTable MakeSchema()
         {
             SchemaTable table;
@@ -178,7 +184,8 @@ namespace Welririx.Core.Business
                 Name = m_sTableName,
                 CommonID = GetType().Name,
                 Moniker = GetType().FullName,
-                ProductFamily = ProductFamilyOf(GetType())
+                ProductFamily = ProductFamilyOf(GetType()),
+                HasNullRec = HasNullRecord
             };
             var data = UnderlyingDataStore;
             foreach (var column in data.ColumnNames)

@@ -14,6 +14,7 @@ namespace Welririx.Core.Business
     public abstract class ComponentCollection : Component, IComponentCollection
     {
         private readonly List<IComponent> _items = new List<IComponent>();
+        private DBOperativeCollection _orderBy;
 
         protected ComponentCollection()
         {
@@ -156,6 +157,14 @@ namespace Welririx.Core.Business
             return result;
         }
 
+        /// <summary>The order of the rows that a load without its own order gives.</summary>
+        public Result SetOrderBy(string property, OrderByDirection direction)
+        {
+            _orderBy = new DBOperativeCollection();
+            _orderBy.Add(new IDOperativeByCommonID(TablesProductFamily, ComponentName + "." + property, direction));
+            return Result.Success;
+        }
+
         public override Result Load()
         {
             return Load(null, null, null, true, false, 0, 0);
@@ -183,7 +192,7 @@ namespace Welririx.Core.Business
                 return new Result(2025L, ResultSeverity.Error, "Unknown child moniker " + ChildMoniker);
             var links = LinkValues().ToArray();
             Func<IComponentData, bool> linked = r => links.All(l => Equals(r.GetValue(l.Key), l.Value));
-            var found = Query.Run(prototype.GetType(), prototype.TableName, UserInfo, where, orderby, linked).Skip(startRow);
+            var found = Query.Run(prototype.GetType(), prototype.TableName, UserInfo, where, orderby ?? _orderBy, linked).Skip(startRow);
             if (maxRows > 0)
                 found = found.Take(maxRows);
             _items.AddRange(found);

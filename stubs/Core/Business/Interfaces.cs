@@ -25,6 +25,7 @@ namespace Welririx.Core.Business
     {
         bool IsLoaded { get; }
         string MonikerName { get; }
+        Result Load();
     }
 
     /// <summary>A component whose class the host extends at run time.</summary>
@@ -66,7 +67,6 @@ namespace Welririx.Core.Business
         Result Update();
         Result Delete();
         Result AddOrUpdate();
-        Result Load();
         Result LoadByKey();
         Result LoadByID();
         Result Load<T>(Func<T, bool> predicate) where T : class;
@@ -92,6 +92,7 @@ namespace Welririx.Core.Business
         int Count { get; }
         int GetTotalCount();
         Result Add(IComponent component);
+        Result SetOrderBy(string property, OrderByDirection direction);
         Result Load(DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection orderby, bool CheckNull, bool bRequiresJoin, int startRow, int maxRows);
     }
 }

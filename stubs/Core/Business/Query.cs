@@ -98,6 +98,9 @@ namespace Welririx.Core.Business
 
         internal static bool Compare(object actual, ComparisonOperator comparison, object expected)
         {
+            // An enum column is stored as the character code its value names (65 for "A").
+            if (actual is Enum && expected is string && ((string)expected).Length == 1)
+                expected = (int)((string)expected)[0];
             switch (comparison)
             {
                 case ComparisonOperator.IsNull:

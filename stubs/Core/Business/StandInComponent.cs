@@ -3,6 +3,7 @@
 // a PropertyData row of the in-memory store.
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.CompilerServices;
@@ -14,6 +15,7 @@ namespace Welririx.Core.Business
     public class PropertyData : IComponentData
     {
         private readonly Dictionary<string, Type> _types;
+        private readonly Dictionary<string, string> _aliases;
         private Dictionary<string, object> _values;
         private HashSet<string> _nulls = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private readonly HashSet<string> _dirty = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
@@ -26,11 +28,23 @@ namespace Welririx.Core.Business
                 .ToDictionary(g => g.Key, g => g.First().PropertyType, StringComparer.OrdinalIgnoreCase);
             _values = _types.ToDictionary(t => t.Key, t => NullDefault.For(t.Value), StringComparer.OrdinalIgnoreCase);
             _nulls.UnionWith(_types.Keys);
+            // A property whose database column has another name answers to that name too.
+            _aliases = componentType.GetProperties(BindingFlags.Public | BindingFlags.Instance)
+                .Select(p => new { p.Name, Column = p.GetCustomAttribute<ColumnAttribute>() })
+                .Where(p => p.Column != null && _types.ContainsKey(p.Name))
+                .ToDictionary(p => p.Column.Name, p => p.Name, StringComparer.OrdinalIgnoreCase);
+        }
+
+        private string Name(string column)
+        {
+            string name;
+            return column != null && _aliases.TryGetValue(column, out name) ? name : column;
         }
 
         private PropertyData(PropertyData source)
         {
             _types = source._types;
+            _aliases = source._aliases;
             _values = new Dictionary<string, object>(source._values, StringComparer.OrdinalIgnoreCase);
             _nulls = new HashSet<string>(source._nulls, StringComparer.OrdinalIgnoreCase);
             _dirty = new HashSet<string>(source._dirty, StringComparer.OrdinalIgnoreCase);
@@ -49,21 +63,22 @@ namespace Welririx.Core.Business
 
         public bool HasColumn(string column)
         {
-            return column != null && _types.ContainsKey(column);
+            return column != null && _types.ContainsKey(Name(column));
         }
 
         public Type ColumnType(string column)
         {
-            return _types[column];
+            return _types[Name(column)];
         }
 
         public object GetValue(string column)
         {
-            return _values[column];
+            return _values[Name(column)];
         }
 
         public void SetValue(string column, object value)
         {
+            column = Name(column);
             _values[column] = value == null ? NullDefault.For(_types[column]) : Converter.ConvertToType(value, _types[column]);
             if (NullDefault.IsEmpty(value))
                 _nulls.Add(column);
@@ -74,6 +89,7 @@ namespace Welririx.Core.Business
 
         public void SetNullValue(string column)
         {
+            column = Name(column);
             _values[column] = NullDefault.For(_types[column]);
             _nulls.Add(column);
             _dirty.Add(column);

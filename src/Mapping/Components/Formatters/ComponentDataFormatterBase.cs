@@ -186,7 +186,7 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters
         /// Writes EXTLINENUMBER directly with SQL and returns the database result without raising
         /// on failure.
         /// </summary>
-        protected Result SetRequisitionLineItemExternalLineItemValue(Inventory.MaterialsManagement.ILineItemSingle lineItem, string newValue)
+        protected Result SetRequisitionLineItemExternalLineItemValue(ILineItemSingle lineItem, string newValue)
         {
             var sql = "UPDATE Inventory_MaterialsManagement.LineItemSingle";
             sql += " SET EXTLINENUMBER = @newValue"; 

@@ -1,8 +1,5 @@
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.DataServices;
-using Welririx.Core.WebServiceUtilities;
-using Welririx.Core.Application;
 using Welririx.Core.Messaging.Processing;
 using Core = Welririx.Core;
 using Welririx.Core.Messaging;

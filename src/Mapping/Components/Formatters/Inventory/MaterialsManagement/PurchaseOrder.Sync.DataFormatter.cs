@@ -6,7 +6,6 @@ using Welririx.Core.Business;
 using Welririx.Core.Messaging.Processing;
 using Welririx.Core.Data;
 using Welririx.Resources;
-using Welririx.Core.Exceptions;
 using Welririx.Inventory.MaterialsManagement;
 
 namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Inventory.MaterialsManagement
