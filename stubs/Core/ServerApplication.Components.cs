@@ -16,7 +16,7 @@ namespace Welririx.Core
         private static readonly Dictionary<string, List<AgencyEventHandler>> AgencyEvents = new Dictionary<string, List<AgencyEventHandler>>(StringComparer.OrdinalIgnoreCase);
 
         /// <summary>Creates the one loaded class implementing T, as the current user's.</summary>
-        public static T NewComponent<T>() where T : class
+        public static T NewComponent<T>()
         {
             var component = Resolve<T>();
             var business = component as IComponent;

@@ -51,7 +51,7 @@ namespace Welririx.Core
         public static ConfigContext ConfigContext { get; } = new ConfigContext();
 
         /// <summary>Creates the one loaded class that implements or extends T.</summary>
-        public static T Resolve<T>() where T : class
+        public static T Resolve<T>()
         {
             var candidates = AllTypes().Where(t => typeof(T).IsAssignableFrom(t) && IsCreatable(t)).ToArray();
             if (candidates.Length != 1)

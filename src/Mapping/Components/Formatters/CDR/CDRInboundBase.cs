@@ -2,8 +2,6 @@ using Welririx.Core.Business;
 using Welririx.Core.Messaging;
 using Welririx.Core.Messaging.Utilities;
 using Welririx.Core.Messaging.Processing;
-using Welririx.Core.Messaging.Security;
-using Welririx.Serialization;
 using System;
 using System.Xml.XPath;
 

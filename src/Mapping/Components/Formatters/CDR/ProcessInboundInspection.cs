@@ -6,7 +6,6 @@ using System;
 using System.Xml.XPath;
 using System.Xml;
 using Welririx.CDR;
-using Welririx.Core.Messaging.Schemas;
 using Welririx.Core.Messaging.Utilities;
 using Welririx.CDR.Use;
 using Welririx.CDR.BusinessLicense;

@@ -1,16 +1,12 @@
 using System;
 using Welririx.CDR.CodeEnforcement;
-using Welririx.Core.Common;
 using Welririx.Core.Messaging.Processing;
 using Welririx.Core.Messaging.Utilities;
 using System.Xml;
 using Welririx.Core.Security;
-using Welririx.Core.Messaging.Schemas;
 using Welririx.Core.Messaging.Mapping;
 using Welririx.Core.Messaging;
-using Welririx.Core.Messaging.Formatters.Generic;
 using Welririx.Core.Messaging.Mapping.Components;
-using Welririx.Core.WebService;
 using Welririx.Core;
 using Welririx.Core.Business;
 
@@ -43,6 +39,14 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
             // The base call runs even after step 9 and sets cancelMapping again, so its value
             // replaces the one from CreateReference.
             base.BeforeMapObjectTo(context, source, ref target, extendedProperties, out cancelMapping);
+        }
+
+        /// <summary>
+        /// The source is the record itself, whose "Application" is the common application.
+        /// </summary>
+        protected override IComponent GetApplication(object source)
+        {
+            return source as IComponent;
         }
     }
 }

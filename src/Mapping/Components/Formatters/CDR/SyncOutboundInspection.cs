@@ -4,7 +4,6 @@ using System;
 using System.Xml;
 using Welririx.Core.Business;
 using Welririx.Core.Messaging.Mapping.Components.Formatters;
-using Welririx.Core.Messaging.Mapping.Structures;
 using Welririx.Core.Messaging.Utilities;
 using Welririx.Core.Messaging.Processing;
 

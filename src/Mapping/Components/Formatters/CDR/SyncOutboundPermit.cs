@@ -241,11 +241,11 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
                 {
                     if (source is IBuildingApplication)
                     {
-                        coord = (decimal)(source as IBuildingApplication).XCoordinate;
+                        coord = (decimal)(source as IBuildingApplication).YCoordinate;
                     }
                     else if (source is IUseApplication)
                     {
-                        coord = (decimal)(source as Welririx.CDR.Use.IUseApplication).XCoordinate;
+                        coord = (decimal)(source as Welririx.CDR.Use.IUseApplication).YCoordinate;
                     }
 
                     convertToDMS(coord, ref degree, ref minutes, ref seconds);

@@ -7,7 +7,6 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
     using Welririx.Core.Data;
     using Welririx.Core.Messaging.Processing;
     using Welririx.Core.Messaging.Utilities;
-    using Welririx.Logging;
 
     /// <summary>
     /// Outbound Sync formatter for PublicSectorReview messages; shared behavior comes from
@@ -40,6 +39,14 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
             // CreateReference set.
             base.BeforeMapObjectTo(context, source, ref target, extendedProperties, out cancelMapping);
         } // BeforeMapObjectTo
+
+        /// <summary>
+        /// The source is the record itself, whose "Application" is the common application.
+        /// </summary>
+        protected override Welririx.Core.Business.IComponent GetApplication(object source)
+        {
+            return source as Welririx.Core.Business.IComponent;
+        }
 
         #endregion Public Methods
 
