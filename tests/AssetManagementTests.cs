@@ -107,7 +107,7 @@ namespace Welririx.Core.Messaging.Tests
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
             var asset = Assert.Single(MemoryStore.Rows("ASSET"));
-            Assert.Equal(new object[] { 1, "B-200", 1, 7, 1 }, new[] { "AssetTypeCode", "ID", "ParcelKey", "SiteKey", "BuildingFloorKey" }.Select(asset.GetValue));
+            Assert.Equal(new object[] { 1, "B-200", 1, 7, 2 }, new[] { "AssetTypeCode", "ID", "ParcelKey", "SiteKey", "BuildingFloorKey" }.Select(asset.GetValue));
             Assert.Equal(new object[] { "South" }, Settings.Column("BUILDINGASSET", "ID2"));
 
             _host.Import("AssetMaster", "Process", ProcessAsset("1", "ID=B-201"));

@@ -142,7 +142,7 @@ namespace Welririx.Core.Messaging.Tests
         /// <summary>A requisition whose two open issue lines are sent, one ordered, one of another type and one sent before.</summary>
         private void ExportARequisition()
         {
-            const string line = "add Welririx.Inventory.MaterialsManagement.LineItemSingle RequisitionKey=1 BudgetNumberKey=1 DeliveryContactKey=2 ";
+            const string line = "add Welririx.Inventory.MaterialsManagement.LineItemSingle RequisitionKey=1 BudgetNumberKey=2 DeliveryContactKey=2 ";
             _host.Run("add Welririx.Resources.Contact AddressLine1=1-Depot AddressLine2=-Bay4",
                 "add Welririx.Resources.BudgetNumber Code=100@200@",
                 "add Welririx.Inventory.MaterialsManagement.Requisition DeliveryContactKey=2",

@@ -210,6 +210,12 @@ namespace Welririx.Core
             return GetEnumerator();
         }
 
+        /// <summary>The messages of the entries, one a line.</summary>
+        public string Description
+        {
+            get { return string.Join(Environment.NewLine, _items.Select(x => x.Message)); }
+        }
+
         public override string ToString()
         {
             return Converter.ResultToString(this);

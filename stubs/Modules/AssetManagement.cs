@@ -280,6 +280,7 @@ namespace Welririx.AssetManagement.Building
     public class BuildingFloor : StandInComponent, IBuildingFloor
     {
         public BuildingFloor() : base("BUILDINGFLOOR", "FloorDetailKey") { }
+        protected override bool HasNullRecord => true;
         public int FloorDetailKey { get => Get<int>(); set => Set(value); }
         public int BuildingKey { get => Get<int>(); set => Set(value); }
         public string FloorID { get => Get<string>(); set => Set(value); }
@@ -289,6 +290,7 @@ namespace Welririx.AssetManagement.Building
     public class BuildingRoom : StandInComponent, IBuildingRoom
     {
         public BuildingRoom() : base("BUILDINGROOM", "RoomDetailKey") { }
+        protected override bool HasNullRecord => true;
         public int RoomDetailKey { get => Get<int>(); set => Set(value); }
         public int BuildingKey { get => Get<int>(); set => Set(value); }
         public string RoomID { get => Get<string>(); set => Set(value); }

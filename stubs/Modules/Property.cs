@@ -40,4 +40,26 @@ namespace Welririx.Property
         public string ParcelID { get => Get<string>(); set => Set(value); }
         public bool IsCurrent { get => Get<bool>(); set => Set(value); }
     }
+
+    public interface IPropertyInformation : IComponent
+    {
+        int PropertyKey { get; set; }
+        string PropertyID { get; set; }
+    }
+
+    /// <summary>A property (land record); the table keeps a null record (key 1).</summary>
+    public class PropertyInformation : StandInComponent, IPropertyInformation
+    {
+        public PropertyInformation() : base("PROPERTYINFORMATION", "PropertyKey")
+        {
+        }
+
+        protected override bool HasNullRecord
+        {
+            get { return true; }
+        }
+
+        public int PropertyKey { get => Get<int>(); set => Set(value); }
+        public string PropertyID { get => Get<string>(); set => Set(value); }
+    }
 }

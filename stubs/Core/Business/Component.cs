@@ -137,7 +137,7 @@ namespace Welririx.Core.Business
             }
         }
 
-        public bool IsEffective
+        public virtual bool IsEffective
         {
             get { return true; }
         }
@@ -385,7 +385,7 @@ namespace Welririx.Core.Business
             return value is IConvertible && !(value is string) && Convert.ToDecimal(value, CultureInfo.InvariantCulture) == 1;
         }
 
-        private bool HasKey
+        protected bool HasKey
         {
             get
             {

@@ -88,6 +88,15 @@ namespace Welririx.Core.Business
             return Result.Success;
         }
 
+        /// <summary>A new component of the collection's moniker, linked to the collection's parent.</summary>
+        public IComponent NewChild()
+        {
+            var child = ServerApplication.NewComponent(ChildMoniker, UserInfo);
+            foreach (var link in LinkValues())
+                child.UnderlyingDataStore.SetValue(link.Key, link.Value);
+            return child;
+        }
+
         public void Remove(IComponent comp)
         {
             _items.Remove(comp);

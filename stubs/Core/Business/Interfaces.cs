@@ -93,6 +93,7 @@ namespace Welririx.Core.Business
         int GetTotalCount();
         Result Add(IComponent component);
         Result SetOrderBy(string property, OrderByDirection direction);
+        IComponent NewChild();
         Result Load(DBOperativeCollection select, DBOperativeCollection where, DBOperativeCollection orderby, bool CheckNull, bool bRequiresJoin, int startRow, int maxRows);
     }
 }

@@ -110,7 +110,9 @@ namespace Welririx.Core.Business
                 case ComparisonOperator.InList:
                     return ((IEnumerable)expected).Cast<object>().Any(x => Compare(actual, ComparisonOperator.Equals, x));
                 case ComparisonOperator.Like:
-                    var pattern = "^" + Regex.Escape(Convert.ToString(expected, CultureInfo.InvariantCulture)).Replace("%", ".*").Replace("_", ".") + "$";
+                    // A pattern without a wildcard matches the values that start with it.
+                    var like = Convert.ToString(expected, CultureInfo.InvariantCulture);
+                    var pattern = "^" + Regex.Escape(like.Contains("%") ? like : like + "%").Replace("%", ".*").Replace("_", ".") + "$";
                     return Regex.IsMatch(Convert.ToString(Comparable(actual), CultureInfo.InvariantCulture) ?? "", pattern, RegexOptions.IgnoreCase | RegexOptions.Singleline);
             }
             var order = Comparer.Instance.Compare(Comparable(actual), Comparable(expected));

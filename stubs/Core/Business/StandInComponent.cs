@@ -220,8 +220,8 @@ namespace Welririx.Core.Business
         }
 
         /// <summary>
-        /// Points the key columns at the referenced components: one given another key is pointed
-        /// at, one otherwise changed is saved first.
+        /// Saves the referenced components otherwise changed, then points the key columns at the
+        /// referenced components.
         /// </summary>
         protected override Result CheckChildrenInDatabase()
         {
@@ -234,10 +234,28 @@ namespace Welririx.Core.Business
                 var keyChanged = ((Component)component).KeyNames().Any(component.UnderlyingDataStore.IsDirty);
                 if (!keyChanged && component.UnderlyingDataStore.HasChanges)
                     result += component.AddOrUpdate();
-                if (!NullDefault.IsEmpty(component.PrimaryKey) && !Equals(Converter.ConvertToType(component.PrimaryKey, _data.ColumnType(reference.Value)), _data.GetValue(reference.Value)))
+            }
+            PointReferences();
+            return result;
+        }
+
+        /// <summary>Points the key columns at the referenced components that have a key.</summary>
+        private void PointReferences()
+        {
+            foreach (var reference in _references)
+            {
+                var component = CachedChild(reference.Key);
+                if (component != null && !NullDefault.IsEmpty(component.PrimaryKey) && !Equals(Converter.ConvertToType(component.PrimaryKey, _data.ColumnType(reference.Value)), _data.GetValue(reference.Value)))
                     _data.SetValue(reference.Value, component.PrimaryKey);
             }
-            return result;
+        }
+
+        /// <summary>Without a key, loads the row that has the values set, references included.</summary>
+        public override Result LoadByKey()
+        {
+            if (!HasKey)
+                PointReferences();
+            return base.LoadByKey();
         }
 
         /// <summary>The child collection of a moniker, linked to this component's key.</summary>

@@ -3,7 +3,6 @@ using Welririx.Core.Business;
 using Welririx.Core.Messaging;
 using Welririx.Core.Messaging.Mapping.Components;
 using Welririx.Core.Messaging.Processing;
-using Welririx.Core.Messaging.Security;
 using System;
 using System.Xml;
 

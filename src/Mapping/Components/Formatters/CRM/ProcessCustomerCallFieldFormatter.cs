@@ -1,10 +1,7 @@
 using System;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
-using Welririx.Core.DataServices;
-using Welririx.Core.WebServiceUtilities;
 using Welririx.Core;
-using Welririx.Core.Application;
 using Welririx.Core.Messaging.Processing;
 using Core = Welririx.Core;
 using Welririx.Core.Messaging;
@@ -138,7 +135,7 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CRM
 
                     cancelMapping = true;
                     string primaryID = value.ToString();
-                    (propertyInformation as IComponent).Load<IPropertyInformation>(x => x.PropertyID).Assert();
+                    (propertyInformation as IComponent).Load<IPropertyInformation>(x => x.PropertyID == primaryID).Assert();
 
                     // A property key of 0 or 1 is treated as no match.
                     if (propertyInformation.PropertyKey > 1)

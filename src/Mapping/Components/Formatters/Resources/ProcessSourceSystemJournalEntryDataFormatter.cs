@@ -22,6 +22,22 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Resources
     public class ProcessSourceSystemJournalEntryDataFormatter : ComponentDataFormatterBase
     {
         /// <summary>
+        /// After a line is mapped, splits the DistCode written to its GLNominalAccount into the
+        /// account and the codes of its DimensionCodes.
+        /// </summary>
+        public override void AfterMapObjectTo(Welririx.Core.Messaging.Processing.IProcessingContext context, object source, ref System.Xml.XmlNode target, object[] extendedProperties)
+        {
+            XmlNode glAccountNode = target.SelectSingleNode("GLNominalAccount");
+            XmlNode dimensionsNode = target.SelectSingleNode("DimensionCodes");
+            if (glAccountNode != null && dimensionsNode != null)
+            {
+                string budgetCode = glAccountNode.InnerText;
+                SetGLNominalAccount(ref glAccountNode, budgetCode);
+                SetDimensionCodes(ref dimensionsNode, budgetCode);
+            }
+        }
+
+        /// <summary>
         /// Splits the Lawson DistCode(budgetCode) and sets the Account and SubAccount in the appropriate fields.
         /// </summary>
         /// <param name="GLAccountNode">The node into which the Account value is set.</param>

@@ -6,7 +6,6 @@ using Welririx.Core.Business;
 using Welririx.Core.Messaging.Processing;
 using Welririx.Resources;
 using Welririx.Core.Data;
-using Welririx.Core.Exceptions;
 
 namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Resources
 {

@@ -7,8 +7,6 @@ using Welririx.Core.Messaging.Processing;
 using Welririx.Core.Messaging.Utilities;
 using Welririx.Resources;
 using System.Xml;
-using Welririx.Resources.Country;
-using Welririx.Resources.Country.Data;
 
 
 namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Resources
