@@ -70,6 +70,14 @@ namespace Welririx.Core.Business
         {
             var parts = commonId.Split('.');
             IEnumerable<object> current = new[] { target };
+            // The common ID of another entity is read through the component's reference to it.
+            var component = target as Component;
+            if (component != null && !string.Equals(parts[0], component.ComponentName, StringComparison.OrdinalIgnoreCase))
+            {
+                var joined = component.GetType().GetProperties().FirstOrDefault(p => p.PropertyType.Name == parts[0] || p.PropertyType.Name == "I" + parts[0]);
+                if (joined != null)
+                    current = new[] { joined.GetValue(target) };
+            }
             foreach (var part in parts.Skip(1))
                 current = current.SelectMany(c => Step(c, part));
             return current;

@@ -313,8 +313,8 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Resources
                  /* Searching cultures by matching ThreeLetterISORegionName*/
                 foreach (CultureInfo CInfo in CInfoList)
                 {
-                        /*Creating region info by Specific culture ID(LCID)*/
-                    RegionInfo region = new RegionInfo(CInfo.LCID);
+                        /*Creating region info by Specific culture name; cultures without an LCID of their own cannot be passed by LCID*/
+                    RegionInfo region = new RegionInfo(CInfo.Name);
                     // Several cultures share one region, so the first culture in enumeration order
                     // decides the result.
                     if (region.ThreeLetterISORegionName.ToUpper() == country)
