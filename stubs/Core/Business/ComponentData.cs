@@ -78,64 +78,27 @@ namespace Welririx.Core.Business
         void CopyFrom(IComponentData source);
     }
 
-    /// <summary>Base of the generated data classes.</summary>
-    public abstract class ComponentData<T> : IComponentData where T : ComponentData<T>, new()
+    /// <summary>Which columns of a row are null, and which changed since it was loaded or saved.</summary>
+    public abstract class ColumnStates
     {
-        private static readonly Dictionary<string, FieldInfo> Fields = typeof(T)
-            .GetFields(BindingFlags.Public | BindingFlags.Instance)
-            .ToDictionary(f => f.Name, f => f, StringComparer.OrdinalIgnoreCase);
-
         private HashSet<string> _nulls = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         private HashSet<string> _dirty = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
-        protected ComponentData(int columnCount)
+        /// <summary>Records that a column was set, to a null value or not.</summary>
+        protected void Changed(string column, bool isNull)
         {
-        }
-
-        protected abstract void Copy(T from, T to);
-
-        public virtual int GetColumnIndex(string name)
-        {
-            return Array.IndexOf(ColumnNames, name);
-        }
-
-        public string[] ColumnNames
-        {
-            get { return Fields.Keys.ToArray(); }
-        }
-
-        public bool HasColumn(string column)
-        {
-            return column != null && Fields.ContainsKey(column);
-        }
-
-        public Type ColumnType(string column)
-        {
-            return Field(column).FieldType;
-        }
-
-        public object GetValue(string column)
-        {
-            return Field(column).GetValue(this);
-        }
-
-        public void SetValue(string column, object value)
-        {
-            var field = Field(column);
-            field.SetValue(this, ConvertValue(value, field.FieldType));
-            if (NullDefault.IsEmpty(value))
+            if (isNull)
                 _nulls.Add(column);
             else
                 _nulls.Remove(column);
             _dirty.Add(column);
         }
 
-        public void SetNullValue(string column)
+        /// <summary>Takes another row's null columns, and its changes too or none.</summary>
+        protected void CopyStates(ColumnStates source, bool withChanges)
         {
-            var field = Field(column);
-            field.SetValue(this, NullDefault.For(field.FieldType));
-            _nulls.Add(column);
-            _dirty.Add(column);
+            _nulls = new HashSet<string>(source._nulls, StringComparer.OrdinalIgnoreCase);
+            _dirty = withChanges ? new HashSet<string>(source._dirty, StringComparer.OrdinalIgnoreCase) : new HashSet<string>(StringComparer.OrdinalIgnoreCase);
         }
 
         public bool IsNull(string column)
@@ -172,13 +135,66 @@ namespace Welririx.Core.Business
         {
             _dirty.Clear();
         }
+    }
+
+    /// <summary>Base of the generated data classes.</summary>
+    public abstract class ComponentData<T> : ColumnStates, IComponentData where T : ComponentData<T>, new()
+    {
+        private static readonly Dictionary<string, FieldInfo> Fields = typeof(T)
+            .GetFields(BindingFlags.Public | BindingFlags.Instance)
+            .ToDictionary(f => f.Name, f => f, StringComparer.OrdinalIgnoreCase);
+
+
+        protected ComponentData(int columnCount)
+        {
+        }
+
+        protected abstract void Copy(T from, T to);
+
+        public virtual int GetColumnIndex(string name)
+        {
+            return Array.IndexOf(ColumnNames, name);
+        }
+
+        public string[] ColumnNames
+        {
+            get { return Fields.Keys.ToArray(); }
+        }
+
+        public bool HasColumn(string column)
+        {
+            return column != null && Fields.ContainsKey(column);
+        }
+
+        public Type ColumnType(string column)
+        {
+            return Field(column).FieldType;
+        }
+
+        public object GetValue(string column)
+        {
+            return Field(column).GetValue(this);
+        }
+
+        public void SetValue(string column, object value)
+        {
+            var field = Field(column);
+            field.SetValue(this, ConvertValue(value, field.FieldType));
+            Changed(column, NullDefault.IsEmpty(value));
+        }
+
+        public void SetNullValue(string column)
+        {
+            var field = Field(column);
+            field.SetValue(this, NullDefault.For(field.FieldType));
+            Changed(column, true);
+        }
 
         public IComponentData Clone()
         {
             var copy = new T();
             Copy((T)this, copy);
-            copy._nulls = new HashSet<string>(_nulls, StringComparer.OrdinalIgnoreCase);
-            copy._dirty = new HashSet<string>(_dirty, StringComparer.OrdinalIgnoreCase);
+            copy.CopyStates(this, true);
             return copy;
         }
 
@@ -186,8 +202,7 @@ namespace Welririx.Core.Business
         {
             var from = (T)source;
             Copy(from, (T)this);
-            _nulls = new HashSet<string>(from._nulls, StringComparer.OrdinalIgnoreCase);
-            _dirty.Clear();
+            CopyStates(from, false);
         }
 
         private static FieldInfo Field(string column)

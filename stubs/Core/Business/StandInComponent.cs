@@ -12,13 +12,11 @@ using Welririx.Core.Data;
 namespace Welririx.Core.Business
 {
     /// <summary>A row whose columns are the simple properties a component class declares.</summary>
-    public class PropertyData : IComponentData
+    public class PropertyData : ColumnStates, IComponentData
     {
         private readonly Dictionary<string, Type> _types;
         private readonly Dictionary<string, string> _aliases;
         private Dictionary<string, object> _values;
-        private HashSet<string> _nulls = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
-        private readonly HashSet<string> _dirty = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
 
         public PropertyData(Type componentType)
         {
@@ -27,7 +25,8 @@ namespace Welririx.Core.Business
                 .GroupBy(p => p.Name, StringComparer.OrdinalIgnoreCase)
                 .ToDictionary(g => g.Key, g => g.First().PropertyType, StringComparer.OrdinalIgnoreCase);
             _values = _types.ToDictionary(t => t.Key, t => NullDefault.For(t.Value), StringComparer.OrdinalIgnoreCase);
-            _nulls.UnionWith(_types.Keys);
+            foreach (var column in _types.Keys)
+                SetNull(column);
             // A property whose database column has another name answers to that name too.
             _aliases = componentType.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .Select(p => new { p.Name, Column = p.GetCustomAttribute<ColumnAttribute>() })
@@ -46,8 +45,7 @@ namespace Welririx.Core.Business
             _types = source._types;
             _aliases = source._aliases;
             _values = new Dictionary<string, object>(source._values, StringComparer.OrdinalIgnoreCase);
-            _nulls = new HashSet<string>(source._nulls, StringComparer.OrdinalIgnoreCase);
-            _dirty = new HashSet<string>(source._dirty, StringComparer.OrdinalIgnoreCase);
+            CopyStates(source, true);
         }
 
         private static bool IsSimple(Type type)
@@ -80,54 +78,14 @@ namespace Welririx.Core.Business
         {
             column = Name(column);
             _values[column] = value == null ? NullDefault.For(_types[column]) : Converter.ConvertToType(value, _types[column]);
-            if (NullDefault.IsEmpty(value))
-                _nulls.Add(column);
-            else
-                _nulls.Remove(column);
-            _dirty.Add(column);
+            Changed(column, NullDefault.IsEmpty(value));
         }
 
         public void SetNullValue(string column)
         {
             column = Name(column);
             _values[column] = NullDefault.For(_types[column]);
-            _nulls.Add(column);
-            _dirty.Add(column);
-        }
-
-        public bool IsNull(string column)
-        {
-            return _nulls.Contains(column);
-        }
-
-        public bool IsDirty(string column)
-        {
-            return _dirty.Contains(column);
-        }
-
-        public bool HasChanges
-        {
-            get { return _dirty.Count > 0; }
-        }
-
-        public void SetDirty(string column)
-        {
-            _dirty.Add(column);
-        }
-
-        public void SetNull(string column)
-        {
-            _nulls.Add(column);
-        }
-
-        public void SetNotNull(string column)
-        {
-            _nulls.Remove(column);
-        }
-
-        public void ClearDirty()
-        {
-            _dirty.Clear();
+            Changed(column, true);
         }
 
         public IComponentData Clone()
@@ -139,8 +97,7 @@ namespace Welririx.Core.Business
         {
             var from = (PropertyData)source;
             _values = new Dictionary<string, object>(from._values, StringComparer.OrdinalIgnoreCase);
-            _nulls = new HashSet<string>(from._nulls, StringComparer.OrdinalIgnoreCase);
-            _dirty.Clear();
+            CopyStates(from, false);
         }
     }
 
