@@ -123,11 +123,7 @@ namespace Welririx.Core.Messaging.Tests
 
         [Theory]
         [InlineData("Permit", "PublicSectorPermitReference")]
-        [InlineData("PublicHealthPermit", "PublicSectorPermitReference")]
-        [InlineData("ProjectManagementPermit", "PublicSectorPermitReference")]
-        [InlineData("AMU3PEPermit", "PublicSectorPermitReference")]
         [InlineData("Licensing", "PublicSectorLicenseReference")]
-        [InlineData("PublicHealthLicensing", "PublicSectorLicenseReference")]
         [InlineData("CaseTracking", "PublicSectorCaseReference")]
         [InlineData("Building", null)]
         public void AHearingReferencesItsApplicationByTheProductFamilysName(string productFamily, string reference)

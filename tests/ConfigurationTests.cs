@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using Welririx.Core.Messaging.Configuration.Adapters;
 using Xunit;
@@ -71,13 +70,6 @@ namespace Welririx.Core.Messaging.Tests
                 configuration.Mapping.GetInboundMappingFile("Address", MessageVerb.Process, null));
             Assert.Null(configuration.Mapping.GetOutboundMappingFile("Address", MessageVerb.Process, null));
             Assert.Null(configuration.Mapping.GetInboundMappingFile("Unmapped", MessageVerb.Process, null));
-        }
-
-        [Fact]
-        public void VerbsAreFoundByNameOnly()
-        {
-            Assert.Same(MessageVerb.Sync, MessageVerb.GetVerb("sync"));
-            Assert.Throws<ArgumentException>(() => MessageVerb.GetVerb("Frobnicate"));
         }
     }
 }

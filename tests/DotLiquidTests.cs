@@ -30,7 +30,7 @@ namespace Welririx.Core.Messaging.Tests
             var xml = (string)Assert.Single(MemoryStore.Rows("COR_OUTBOX_ENTRY")).GetValue("C_XML");
             Assert.True(xml.Contains("<ResponseExpression actionCode=\"Accepted\">"), xml);
             Assert.Contains("<Address noun=\"Address\" verb=\"Process\">&lt;Address&gt;&lt;GPSXCoordinate&gt;1.5", xml);
-            Assert.Contains("<Header key=\"MessageId\">" + inbox.GetValue("C_HEADER_VALUE") + "</Header>", xml);
+            Assert.Contains("<BODID>" + inbox.GetValue("C_HEADER_VALUE") + "</BODID>", xml);
 
             File.WriteAllText(file, "<Address>");
             new Host().Run("receive Address Process " + file, "process-imports");

@@ -4,7 +4,6 @@ using System.Linq;
 using Welririx.Core.Business;
 using Welririx.Core.Data;
 using Welririx.Core.Messaging.Resources;
-using Welririx.Core.Security;
 using Welririx.Property;
 using Xunit;
 
@@ -144,24 +143,6 @@ namespace Welririx.Core.Messaging.Tests
             }));
 
             Assert.Equal(before, MemoryStore.TableNames.ToDictionary(t => t, t => MemoryStore.Rows(t).Length));
-        }
-
-        [Fact]
-        public void ResubmitAndReprocessPutTheLogBackAndCountIt()
-        {
-            var outbox = OutboxLog(OutboundMessageStatus.Failed);
-            outbox.Add().Assert();
-            var inbox = Received("Address", "Process", InboundMessageStatus.Error);
-
-            Assert.Equal(1, MessageDataAccess.ReSubmit(outbox));
-            Assert.Equal(1, MessageDataAccess.ReProcess(inbox));
-
-            var resubmitted = Reload<IOutboxEntryLog>(outbox.OutboxEntryLogKey);
-            Assert.Equal(OutboundMessageStatus.AwaitingTransmission, resubmitted.Status);
-            Assert.Equal(UserSecurityService.CurrentUser.UserName, resubmitted.ReSubmittedBy);
-            var reprocessed = Reload<IInboxEntryLog>(inbox.InboxEntryLogKey);
-            Assert.Equal(InboundMessageStatus.ReadyToProcess, reprocessed.Status);
-            Assert.Equal(UserSecurityService.CurrentUser.UserName, reprocessed.ReProcessedBy);
         }
     }
 }

@@ -165,11 +165,8 @@ namespace Welririx.Core.Messaging.Mapping
 	{
 		public static object ToProxy(object obj)
 		{
-			// Strings, primitives, enums, DateTime and nullables pass through unwrapped. Other
-			// sequences become sequences of proxies, so templates can loop over them; everything
-			// else, including decimal, is wrapped.
-			if (obj is System.Collections.IEnumerable && !(obj is string))
-				return ((System.Collections.IEnumerable)obj).Cast<object>().Select(TypeUtils.ToProxy);
+			// Strings, primitives, enums, DateTime and nullables pass through unwrapped.
+			// Everything else, including decimal, is wrapped.
 			return obj != null && !TypeUtils.IsPrimitive(obj.GetType()) ? new DropProxy(obj) : obj;
 		}
 

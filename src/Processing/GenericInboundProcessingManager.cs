@@ -33,7 +33,8 @@ namespace Welririx.Core.Messaging.Processing
             // which interleave them per formatter.
             foreach (IDataFormatter dataFormatter in dataFormatters)
             {
-                dataFormatter.BeforeMapObjectFrom(context, null, ref output, null, out mapObjectHandled);
+                dataFormatter.BeforeMapObjectFrom(context, null, ref output, null, out bool handled);
+                mapObjectHandled |= handled;
             }
 
             if (!mapObjectHandled)

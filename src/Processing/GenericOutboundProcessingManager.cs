@@ -29,7 +29,8 @@ namespace Welririx.Core.Messaging.Processing
             foreach (IDataFormatter dataFormatter in dataFormatters)
             {
                 dataFormatter.BeforeMapDocumentTo(context, input, ref container);
-                dataFormatter.BeforeMapObjectTo(context, input, ref container, null, out mapObjectHandled);
+                dataFormatter.BeforeMapObjectTo(context, input, ref container, null, out bool handled);
+                mapObjectHandled |= handled;
             }
 
             if (!mapObjectHandled)

@@ -43,7 +43,8 @@ namespace Welririx.Core.Messaging.Processing
                 dataFormatter.BeforeMapDocumentFrom(context, navigator, ref output);
                 // Any formatter setting mapObjectHandled to true skips the mapper, leaving Object
                 // as the formatter set it.
-                dataFormatter.BeforeMapObjectFrom(context, navigator, ref output, null, out mapObjectHandled);
+                dataFormatter.BeforeMapObjectFrom(context, navigator, ref output, null, out bool handled);
+                mapObjectHandled |= handled;
             }
 
             if (!mapObjectHandled)

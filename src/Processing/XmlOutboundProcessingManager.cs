@@ -39,9 +39,10 @@ namespace Welririx.Core.Messaging.Processing
             foreach (IDataFormatter dataFormatter in dataFormatters)
             {
                 dataFormatter.BeforeMapDocumentTo(context, input, ref container);
-                // Each formatter sets mapObjectHandled; as the last one leaves it, it suppresses the
-                // mapper.
-                dataFormatter.BeforeMapObjectTo(context, input, ref container, null, out mapObjectHandled);
+                // Any formatter can set mapObjectHandled, and once set it stays true for the rest
+                // of the loop and suppresses the mapper.
+                dataFormatter.BeforeMapObjectTo(context, input, ref container, null, out bool handled);
+                mapObjectHandled |= handled;
             }
 
             if (!mapObjectHandled)
