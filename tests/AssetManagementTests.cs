@@ -110,11 +110,13 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal(new object[] { 1, "B-200", 1, 7, 2 }, new[] { "AssetTypeCode", "ID", "ParcelKey", "SiteKey", "BuildingFloorKey" }.Select(asset.GetValue));
             Assert.Equal(new object[] { "South" }, Settings.Column("BUILDINGASSET", "ID2"));
 
-            _host.Import("AssetMaster", "Process", ProcessAsset("1", "ID=B-201"));
+            _host.Import("AssetMaster", "Process", ProcessAsset("1", "ID=B-201", "Parcel=P-404", "Site="));
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
             Assert.Equal(new object[] { "B-201" }, Settings.Column("ASSET", "ID"));
             Assert.Equal(new object[] { "B-201" }, Settings.Column("BUILDINGASSET", "ID"));
+            Assert.Equal(new object[] { 0, 0 }, new[] { "ParcelKey", "SiteKey" }.Select(MemoryStore.Rows("ASSET").Single().GetValue));
+            Assert.Equal(new object[] { "P-9" }, Settings.Column("PARCEL", "ParcelID"));
         }
 
         private static string ProcessInspection(string id, string asset)

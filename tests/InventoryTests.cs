@@ -16,19 +16,23 @@ namespace Welririx.Core.Messaging.Tests
         [Fact]
         public void AShipmentCarriesTheLotsOfItsIssueTransaction()
         {
-            _host.Run("add Welririx.Inventory.IssueTransaction PartNumber=P-100 Quantity=3", "export Shipment Process Welririx.Inventory.IssueTransaction 1 Post");
+            _host.Run("add Welririx.Inventory.IssueTransaction PartNumber=P-100 Quantity=3", "add Welririx.Inventory.ReturnFromIssueTransaction PartNumber=P-100",
+                "add Welririx.Inventory.PartLot SerialNumber=SN-A TransactionNumber=1", "add Welririx.Inventory.PartLot SerialNumber=SN-B TransactionNumber=1",
+                "add Welririx.Inventory.PartLot SerialNumber=SN-A TransactionNumber=1", "add Welririx.Inventory.PartLot TransactionNumber=1",
+                "add Welririx.Inventory.PartLot SerialNumber=SN-X TransactionNumber=2", "export Shipment Process Welririx.Inventory.IssueTransaction 1 Post");
 
             var item = Settings.LastExport.SelectSingleNode("//Shipment/ShipmentItem");
             Assert.Equal("P-100", item.SelectSingleNode("ItemInstance/ItemID/ID").InnerText);
-            Assert.NotNull(item.SelectSingleNode("SerializedLot/Lot/LotIDs"));
+            Assert.Equal("<LotIDs><ID>SN-A</ID><ID>SN-B</ID></LotIDs>", item.SelectSingleNode("SerializedLot/Lot/LotIDs").OuterXml);
         }
 
         [Fact]
         public void AReturnFromIssueCarriesItsLotsOnTheDeliveryItem()
         {
-            _host.Run("add Welririx.Inventory.ReturnFromIssueTransaction PartNumber=P-200 Quantity=1", "export ReceiveDelivery Process Welririx.Inventory.ReturnFromIssueTransaction 1 Post");
+            _host.Run("add Welririx.Inventory.ReturnFromIssueTransaction PartNumber=P-200 Quantity=1", "add Welririx.Inventory.PartLot SerialNumber=SN-R1 TransactionNumber=1",
+                "add Welririx.Inventory.PartLot SerialNumber=SN-R2 TransactionNumber=1", "export ReceiveDelivery Process Welririx.Inventory.ReturnFromIssueTransaction 1 Post");
 
-            Assert.NotNull(Settings.LastExport.SelectSingleNode("//ReceiveDelivery/ReceiveDeliveryItem[ItemID/ID='P-200']/Lot/LotIDs"));
+            Assert.Equal("<LotIDs><ID>SN-R1</ID><ID>SN-R2</ID></LotIDs>", Settings.LastExport.SelectSingleNode("//ReceiveDelivery/ReceiveDeliveryItem[ItemID/ID='P-200']/Lot/LotIDs").OuterXml);
         }
 
         private static string SyncReceiveDelivery(string date, string lots)
@@ -90,12 +94,15 @@ namespace Welririx.Core.Messaging.Tests
         }
 
         [Fact]
-        public void ADeletedItemIsStillSavedWhenNoDeletionMarkerCanBeRead()
+        public void EachDeletionOfAnItemGetsTheNextDeletedMarker()
         {
             _host.Import("ItemMaster", "Sync", SyncItemMaster("FIFO", "deleted"));
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
-            Assert.Equal(new object[] { (short)0 }, Settings.Column("PRTCAT", "IsDeleted"));
+            Assert.Equal(new object[] { (short)1 }, Settings.Column("PRTCAT", "IsDeleted"));
+
+            _host.Import("ItemMaster", "Sync", SyncItemMaster("FIFO", "Deleted"));
+            Assert.Equal(new object[] { (short)2 }, Settings.Column("PRTCAT", "IsDeleted"));
         }
 
         private static string SyncPurchaseOrder(string requisitionLine)

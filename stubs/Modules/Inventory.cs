@@ -1,6 +1,7 @@
 // Stand-in for the suite's inventory module (Welririx.Inventory): the members the messaging
 // module calls, on plain components the in-memory store holds.
 using System;
+using System.ComponentModel.DataAnnotations.Schema;
 using Welririx.Core;
 using Welririx.Core.Business;
 
@@ -19,17 +20,24 @@ namespace Welririx.Inventory
         }
 
         public int PartCatalogKey { get => Get<int>(); set => Set(value); }
+        [Column("PRTNO")]
         public string PartNumber { get => Get<string>(); set => Set(value); }
         public string Description { get => Get<string>(); set => Set(value); }
         public string CostingMethod { get => Get<string>(); set => Set(value); }
+        [Column("Deleted")]
         public short IsDeleted { get => Get<short>(); set => Set(value); }
     }
 
-    /// <summary>A stock transaction of a part, numbered by the store.</summary>
+    /// <summary>A stock transaction of a part; every kind shares one transaction number sequence.</summary>
     public abstract class InventoryTransaction : StandInComponent
     {
         protected InventoryTransaction(string table) : base(table, "TransactionNumber")
         {
+        }
+
+        protected override string KeySequence
+        {
+            get { return "TRNNO"; }
         }
 
         public int TransactionNumber { get => Get<int>(); set => Set(value); }
@@ -92,16 +100,22 @@ namespace Welririx.Inventory
         }
     }
 
-    /// <summary>A serialized lot of a part, with the transaction that brought it.</summary>
+    /// <summary>
+    /// A serialized lot of a part, with the transaction that brought or took it; a lot row stands
+    /// for its lot transaction (PRTLTTN) too.
+    /// </summary>
     public class PartLot : StandInComponent
     {
         public PartLot() : base("PRTLOT", "StockLotKey")
         {
         }
 
+        [Column("STKLOTKEY")]
         public int StockLotKey { get => Get<int>(); set => Set(value); }
+        [Column("SERNO")]
         public string SerialNumber { get => Get<string>(); set => Set(value); }
         public DateTime LotDate { get => Get<DateTime>(); set => Set(value); }
+        [Column("TRNNO")]
         public int TransactionNumber { get => Get<int>(); set => Set(value); }
     }
 }

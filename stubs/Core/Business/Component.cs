@@ -173,6 +173,12 @@ namespace Welririx.Core.Business
             get { return false; }
         }
 
+        /// <summary>The sequence that numbers the table's identity keys; tables may share one.</summary>
+        protected virtual string KeySequence
+        {
+            get { return m_sTableName; }
+        }
+
         private SchemaTable MakeSchema()
         {
             SchemaTable table;
@@ -718,7 +724,7 @@ namespace Welririx.Core.Business
                 var value = data.GetValue(keyColumn.Column);
                 var type = data.ColumnType(keyColumn.Column);
                 if ((type == typeof(long) || type == typeof(int)) && (NullDefault.IsEmpty(value) || schema.HasNullRec && IsOne(value)))
-                    data.SetValue(keyColumn.Column, MemoryStore.NextKey(m_sTableName, schema.HasNullRec));
+                    data.SetValue(keyColumn.Column, MemoryStore.NextKey(KeySequence, schema.HasNullRec));
                 key = data.GetValue(keyColumn.Column);
             }
             if (KeyColumns.Count > 0 && MemoryStore.Find(m_sTableName, KeyNames(), data) != null)

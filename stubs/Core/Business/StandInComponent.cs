@@ -110,6 +110,7 @@ namespace Welririx.Core.Business
     {
         private readonly PropertyData _data;
         private readonly Dictionary<string, string> _references = new Dictionary<string, string>();
+        private readonly HashSet<string> _handedIn = new HashSet<string>();
 
         protected StandInComponent(string table, string keyColumn)
         {
@@ -153,6 +154,7 @@ namespace Welririx.Core.Business
             if (GetChild(moniker, name, ref component, true)[0].Code == (long)ResultValue.COMPONENT_NEW_CHILD)
             {
                 _references[name] = keyColumn;
+                _handedIn.Remove(name);
                 var key = _data.GetValue(keyColumn);
                 if (!NullDefault.IsEmpty(key))
                     component.PrimaryKey = key;
@@ -172,13 +174,14 @@ namespace Welririx.Core.Business
             {
                 SetChild(null, name, component);
                 _references[name] = keyColumn;
+                _handedIn.Add(name);
                 Set(component.PrimaryKey, keyColumn);
             }
         }
 
         /// <summary>
-        /// Saves the referenced components otherwise changed, then points the key columns at the
-        /// referenced components.
+        /// Saves the referenced components otherwise changed, but for those handed in, which the
+        /// caller looked up; then points the key columns at the referenced components.
         /// </summary>
         protected override Result CheckChildrenInDatabase()
         {
@@ -189,20 +192,30 @@ namespace Welririx.Core.Business
                 if (component == null)
                     continue;
                 var keyChanged = ((Component)component).KeyNames().Any(component.UnderlyingDataStore.IsDirty);
-                if (!keyChanged && component.UnderlyingDataStore.HasChanges)
+                if (!keyChanged && !_handedIn.Contains(reference.Key) && component.UnderlyingDataStore.HasChanges)
                     result += component.AddOrUpdate();
             }
             PointReferences();
             return result;
         }
 
-        /// <summary>Points the key columns at the referenced components that have a key.</summary>
+        /// <summary>
+        /// Points the key columns at the referenced components that have a key, and clears those
+        /// whose component's key was changed to empty.
+        /// </summary>
         private void PointReferences()
         {
             foreach (var reference in _references)
             {
                 var component = CachedChild(reference.Key);
-                if (component != null && !NullDefault.IsEmpty(component.PrimaryKey) && !Equals(Converter.ConvertToType(component.PrimaryKey, _data.ColumnType(reference.Value)), _data.GetValue(reference.Value)))
+                if (component == null)
+                    continue;
+                if (NullDefault.IsEmpty(component.PrimaryKey))
+                {
+                    if (((Component)component).KeyNames().Any(component.UnderlyingDataStore.IsDirty) && !NullDefault.IsEmpty(_data.GetValue(reference.Value)))
+                        _data.SetNullValue(reference.Value);
+                }
+                else if (!Equals(Converter.ConvertToType(component.PrimaryKey, _data.ColumnType(reference.Value)), _data.GetValue(reference.Value)))
                     _data.SetValue(reference.Value, component.PrimaryKey);
             }
         }

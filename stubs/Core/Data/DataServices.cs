@@ -1,6 +1,8 @@
 // Stand-in for the suite's platform (host): statements run against the in-memory store. It runs
-// the two stored procedures the module calls, and the plain "UPDATE t SET c = NULL | @p, ...
-// WHERE c = @p" and "DELETE FROM t WHERE c = @p" statements it issues; any other statement fails.
+// the two stored procedures the module calls, the plain "UPDATE t SET c = NULL | @p, ...
+// WHERE c = @p" and "DELETE FROM t WHERE c = @p" statements it issues, and the two SELECTs of
+// the inventory formatters (a transaction's lot serials, a part's next deleted marker); any other
+// statement fails.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -72,6 +74,8 @@ namespace Welririx.Core.Data
         private const int AwaitingTransmission = 3;
 
         private static readonly Regex UpdateWhere = new Regex(@"^\s*UPDATE\s+(?<table>[\w.]+)\s+SET\s+(?<sets>\w+\s*=\s*(NULL|@\w+)(\s*,\s*\w+\s*=\s*(NULL|@\w+))*)\s+WHERE\s+(?<column>\w+)\s*=\s*(?<param>@\w+)\s*$", RegexOptions.IgnoreCase);
+        private const string LotSerials = "SELECT DISTINCT LOT.SERNO FROM INVENTORY.PRTLTTN LOTTRN, INVENTORY.PRTLOT LOT WHERE LOTTRN.STKLOTKEY = LOT.STKLOTKEY AND LOTTRN.TRNNO = @transactionNumber AND LOT.SERNO IS NOT NULL";
+        private static readonly Regex NextDeleted = new Regex(@"^select max\(Deleted\)\+1 MaxDeleted from Inventory\.PRTCAT where PRTNO = '(?<part>([^']|'')*)'$", RegexOptions.IgnoreCase);
         private static readonly Regex DeleteWhere = new Regex(@"^\s*DELETE\s+FROM\s+(?<table>[\w.]+)\s+WHERE\s+(?<column>\w+)\s*=\s*(?<param>@\w+)\s*$", RegexOptions.IgnoreCase);
 
         /// <summary>Runs a statement that selects nothing; answers the rows it changed.</summary>
@@ -123,10 +127,38 @@ namespace Welririx.Core.Data
             return ExecSqlNonSelect(provider, new DBStmtAndAll(statement, parameters), out rowsAffected);
         }
 
-        /// <summary>Selects rows; the store answers no select, so this always fails with a Result.</summary>
+        /// <summary>
+        /// Selects rows: the distinct serials of a transaction's lots (a lot row stands for its lot
+        /// transaction), or one above a part number's highest deleted marker (NULL without rows).
+        /// </summary>
         public static Result ExecSQL(CDBProvider provider, string statement, DBParameterCollection parameters, out System.Data.DataSet data)
         {
             data = new System.Data.DataSet();
+            var table = data.Tables.Add();
+            try
+            {
+                if (statement == LotSerials)
+                {
+                    var number = parameters["@transactionNumber"];
+                    table.Columns.Add("SERNO", typeof(string));
+                    foreach (var serial in MemoryStore.Select("PRTLOT", r => Same(r.GetValue("TRNNO"), number) && !NullDefault.IsEmpty(r.GetValue("SERNO"))).Select(r => r.GetValue("SERNO")).Distinct())
+                        table.Rows.Add(serial);
+                    return Result.Success;
+                }
+                var deleted = NextDeleted.Match(statement);
+                if (deleted.Success)
+                {
+                    var part = deleted.Groups["part"].Value.Replace("''", "'");
+                    var markers = MemoryStore.Select("PRTCAT", r => Same(r.GetValue("PRTNO"), part)).Select(r => Convert.ToInt32(r.GetValue("Deleted"))).ToArray();
+                    table.Columns.Add("MaxDeleted", typeof(int));
+                    table.Rows.Add(markers.Length == 0 ? (object)DBNull.Value : markers.Max() + 1);
+                    return Result.Success;
+                }
+            }
+            catch (Exception ex)
+            {
+                return new Result("DataServices", 2043, ResultSeverity.Error, "The statement failed: " + statement, ex);
+            }
             return new Result("DataServices", 2044, ResultSeverity.Error, "The statement is not supported: " + statement);
         }
 
