@@ -38,24 +38,25 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal("125.50", line.SelectSingleNode("FunctionalAmount").InnerText);
         }
 
-        private static string SyncPersonnel(string organization, string addressLine)
+        private static string SyncPersonnel(string organization, string addressLine, string otherPerson = "")
         {
             return "<SyncPersonnel><DataArea><Personnel><IDs><ID>E-42</ID></IDs><PersonName><FormattedName>Ann Lee</FormattedName><FamilyName>Lee</FamilyName></PersonName>"
-                + organization + "<Address><AddressLine>" + addressLine + "</AddressLine><AddressLine>Suite 5</AddressLine></Address></Personnel></DataArea></SyncPersonnel>";
+                + organization + "<Address><AddressLine>" + addressLine + "</AddressLine><AddressLine>Suite 5</AddressLine></Address></Personnel>" + otherPerson + "</DataArea></SyncPersonnel>";
         }
 
         [Fact]
         public void APersonIsSyncedAsAnEmployeeContactOfTheirOrganization()
         {
             _host.Import("Personnel", "Sync", SyncPersonnel("<HROrganizationIDs><ID>ORG-7</ID></HROrganizationIDs>", "1 Main St"));
-            _host.Import("Personnel", "Sync", SyncPersonnel("<HROrganizationIDs><ID>ORG-8</ID></HROrganizationIDs>", "1 Main St"));
+            _host.Import("Personnel", "Sync", SyncPersonnel("<HROrganizationIDs><ID>ORG-8</ID></HROrganizationIDs>", "1 Main St",
+                "<Personnel><IDs><ID>E-43</ID></IDs><PersonName><FormattedName>Bo Ray</FormattedName><FamilyName>Ray</FamilyName></PersonName><Address><AddressLine>2 Oak Rd</AddressLine></Address></Personnel>"));
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
             Assert.Equal(new object[] { "Employee" }, Settings.Column("CONTACTTYPE", "Code"));
-            Assert.Equal(new object[] { "Ann Lee" }, Settings.Column("CONTACTIDENTITY", "FullName"));
-            Assert.Equal(new object[] { "Employee", "Employee" }, Settings.Column("CONTACT", "ContactTypeCode"));
-            Assert.Equal(new object[] { 2, 2 }, Settings.Column("CONTACT", "IdentityKey"));
-            Assert.Equal(new object[] { "Suite 5", "Suite 5" }, Settings.Column("CONTACT", "AddressLine2"));
+            Assert.Equal(new object[] { "Ann Lee", "Bo Ray" }, Settings.Column("CONTACTIDENTITY", "FullName"));
+            Assert.Equal(new object[] { "Employee", "Employee", "Employee" }, Settings.Column("CONTACT", "ContactTypeCode"));
+            Assert.Equal(new object[] { 2, 2, 3 }, Settings.Column("CONTACT", "IdentityKey"));
+            Assert.Equal(new object[] { "Suite 5", "Suite 5", "" }, Settings.Column("CONTACT", "AddressLine2"));
             Assert.Equal(new object[] { "ORG-8" }, Settings.Column("PERSONNEL", "OrganizationID"));
         }
 
