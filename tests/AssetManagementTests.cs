@@ -13,28 +13,40 @@ namespace Welririx.Core.Messaging.Tests
             Settings.Load();
         }
 
-        private static string SyncAsset(int typeCode, string id, string status)
+        private static string AssetMaster(int typeCode, string id, string status)
         {
-            return "<SyncAssetMaster><DataArea><AssetMaster><AssetMasterHeader><DocumentID><ID>" + id + "</ID></DocumentID>"
+            return "<AssetMaster><AssetMasterHeader><DocumentID><ID>" + id + "</ID></DocumentID>"
                 + "<Classification><Codes><Code>" + typeCode + "</Code></Codes></Classification><Status><Code>" + status + "</Code></Status>"
-                + "</AssetMasterHeader></AssetMaster></DataArea></SyncAssetMaster>";
+                + "</AssetMasterHeader></AssetMaster>";
+        }
+
+        private static string SyncAsset(int typeCode, string id, string status, string otherAsset = "")
+        {
+            return "<SyncAssetMaster><DataArea>" + AssetMaster(typeCode, id, status) + otherAsset + "</DataArea></SyncAssetMaster>";
         }
 
         [Fact]
         public void AnAssetSyncCreatesTheGroupAssetWithItsStatusAndIsExportedBack()
         {
-            _host.Run("add Welririx.AssetManagement.AssetTypeRecord AssetType=1 Description=Building");
-            _host.Import("AssetMaster", "Sync", SyncAsset(1, "B-100", "Active"));
+            _host.Run("add Welririx.AssetManagement.AssetTypeRecord AssetType=1 Description=Building",
+                "add Welririx.AssetManagement.AssetTypeRecord AssetType=8 Description=Roadway");
+            _host.Import("AssetMaster", "Sync", SyncAsset(1, "B-100", "Active", AssetMaster(8, "R-1", "Open")));
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
+            Assert.Equal(new object[] { 1, 8 }, Settings.Column("ASSET", "AssetTypeCode"));
             Assert.Equal(new object[] { "B-100" }, Settings.Column("BUILDINGASSET", "ID"));
+            Assert.Equal(new object[] { "R-1" }, Settings.Column("ROADWAYASSET", "ID"));
             Assert.Equal(new object[] { "Active", "Active" }, Settings.Column("BUILDINGSERVICESTATUS", "Code"));
 
             _host.Run("export AssetMaster Sync Welririx.AssetManagement.Asset 1 Put");
             var header = Settings.LastExport.SelectSingleNode("//AssetMasterHeader");
             Assert.Equal("B-100", header["DocumentID"].InnerText);
-            Assert.Equal("Building", header["Classification"].InnerText);
+            Assert.Equal("1", header["Classification"].InnerText);
             Assert.Equal("Active", header["Status"].InnerText);
+
+            _host.Import("AssetMaster", "Sync", Settings.LastExport.OuterXml);
+            Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
+            Assert.Equal(new object[] { "B-100" }, Settings.Column("BUILDINGASSET", "ID"));
         }
 
         [Theory]
