@@ -50,12 +50,14 @@ namespace Welririx.Core.Messaging.Tests
                 "add Welririx.WorkManagement.MaterialCost WorkOrder=WO-1 TotalCost=2.5",
                 "add Welririx.WorkManagement.ToolCost WorkOrder=WO-1 TotalCost=1",
                 "add Welririx.WorkManagement.ToolCost WorkOrder=WO-2 TotalCost=50",
+                "add Welririx.WorkManagement.VehicleCost WorkOrder=WO-1 TotalCost=4",
                 "export MaintenanceOrder Sync Welririx.WorkManagement.WorkOrder 1 Post");
 
             var header = Settings.LastExport.SelectSingleNode("//MaintenanceOrderHeader");
             Assert.Equal(status, header.SelectSingleNode("Status/Code").InnerText);
             Assert.Equal(estimated, header.SelectSingleNode("EstimatedDuration").InnerText);
-            Assert.Equal("3.50", header.SelectSingleNode("ActualAmount").InnerText);
+            Assert.Equal(actual, header.SelectSingleNode("ActualDuration").InnerText);
+            Assert.Equal("7.50", header.SelectSingleNode("ActualAmount").InnerText);
         }
     }
 }

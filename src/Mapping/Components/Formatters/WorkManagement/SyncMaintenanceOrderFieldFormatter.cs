@@ -298,9 +298,7 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.WorkManagement
 
                     if (result.IsSuccess)
                     {
-                        // The vehicle rows are enumerated as IToolCost, so each item must cast to
-                        // that interface or the loop throws InvalidCastException.
-                        foreach (IToolCost vehicleCost in vehicleCosts)
+                        foreach (IVehicleCost vehicleCost in vehicleCosts)
                         {
                             totalCost = totalCost + vehicleCost.TotalCost;
                         }
