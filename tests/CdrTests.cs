@@ -37,8 +37,8 @@ namespace Welririx.Core.Messaging.Tests
 
             Assert.Equal("ISSUED", Text("//PublicSectorPermit/Status/Code"));
             Assert.Equal("3", Text("//PublicSectorPermit/NumberOfPlans"));
-            Assert.Equal("10.5", Text("//PublicSectorPermit/LinearRange/From"));
-            Assert.Equal("Feet", Text("//PublicSectorPermit/LinearRange/UnitCode"));
+            Assert.Equal("<DocumentID schemeName=\"BuildingApplicationKey\"><ID>BA-7</ID></DocumentID>", Settings.LastExport.SelectSingleNode("//PublicSectorPermit/DocumentID").OuterXml);
+            Assert.Equal("<LinearRange><From>10.5</From><To>0</To><UnitCode>Feet</UnitCode></LinearRange>", Settings.LastExport.SelectSingleNode("//PublicSectorPermit/LinearRange").OuterXml);
             Assert.Equal("123045", Text("//PublicSectorPermit/Longitude"));
             Assert.Equal("-1300", Text("//PublicSectorPermit/Latitude"));
             var applicants = Settings.LastExport.SelectNodes("//PublicSectorPermit/Applicant").Cast<XmlElement>().ToArray();
@@ -168,7 +168,7 @@ namespace Welririx.Core.Messaging.Tests
                 Assert.Equal("ExportFailed", LastExportStatus);
                 return;
             }
-            Assert.Equal("5", Text("//PublicSectorCase/LinearRange/To"));
+            Assert.Equal("<LinearRange><From>0</From><To>5</To><UnitCode>Feet</UnitCode></LinearRange>", Settings.LastExport.SelectSingleNode("//PublicSectorCase/LinearRange").OuterXml);
             Assert.Equal("1150", Text("//PublicSectorCase/Longitude"));
             Assert.Equal("2300", Text("//PublicSectorCase/Latitude"));
             var contact = (XmlElement)Settings.LastExport.SelectSingleNode("//PublicSectorCase/Contact");
@@ -199,7 +199,7 @@ namespace Welririx.Core.Messaging.Tests
                 return;
             }
             Assert.Equal("ACTIVE", Text("//PublicSectorLicense/Status/Code"));
-            Assert.Equal("Feet", Text("//PublicSectorLicense/LinearRange/UnitCode"));
+            Assert.Equal("<LinearRange><From>0</From><To>0</To><UnitCode>Feet</UnitCode></LinearRange>", Settings.LastExport.SelectSingleNode("//PublicSectorLicense/LinearRange").OuterXml);
             Assert.Equal(type, Text("//PublicSectorLicense/Organization/BusinessType"));
             Assert.Equal("10", Text("//PublicSectorLicense/Licensee"));
         }

@@ -34,8 +34,8 @@ namespace Welririx.Core.Messaging.Tests
 
             var location = Settings.LastExport.SelectSingleNode("//PublicSectorLocationMaster");
             Assert.Equal(code, location.SelectSingleNode("Status/Code").InnerText);
-            Assert.Equal("123045", location.SelectSingleNode("Coordinate/Longitude").InnerText);
-            Assert.Equal("-1300", location.SelectSingleNode("Coordinate/Latitude").InnerText);
+            Assert.Equal("123045", location["Coordinate"]["Longitude"].InnerText);
+            Assert.Equal("-1300", location["Coordinate"]["Latitude"].InnerText);
         }
 
         [Theory]
