@@ -188,5 +188,35 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal(2, output.Split(new[] { "Critical: There is an error in XML document" }, StringSplitOptions.None).Length - 1);
             Assert.Equal(new[] { InboundMessageStatus.Error, InboundMessageStatus.Success, InboundMessageStatus.Error }, new[] { 2L, 3L, 4L }.Select(InboxStatus));
         }
+
+        private class HandlingFormatter : Mapping.DataFormatterBase
+        {
+            public override void BeforeMapObjectTo(Processing.IProcessingContext context, object source, ref System.Xml.XmlNode target, object[] extendedProperties, out bool cancelMapping)
+            {
+                context.Message.Data = "<handled/>";
+                cancelMapping = true;
+            }
+        }
+
+        private class PassingFormatter : Mapping.DataFormatterBase
+        {
+        }
+
+        private class OutboundManager : Processing.XmlOutboundProcessingManager
+        {
+            public void Prepare(Processing.IProcessingContext context, params Mapping.IDataFormatter[] formatters) => PrepareMessage(context, formatters, new Mapping.XmlMapper<Welririx.Property.Address>());
+        }
+
+        [Fact]
+        public void AFormatterThatHandlesTheObjectKeepsTheMapperOffForTheRestOfTheLoop()
+        {
+            var context = new Processing.Components.ComponentProcessingContext { Message = new Message { Object = new Welririx.Property.Address() } };
+
+            new OutboundManager().Prepare(context, new HandlingFormatter(), new PassingFormatter());
+            Assert.Equal("<handled/>", context.Message.Data);
+
+            new OutboundManager().Prepare(context, new PassingFormatter());
+            Assert.Contains("<Address", context.Message.Data);
+        }
     }
 }
