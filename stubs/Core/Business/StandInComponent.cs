@@ -191,12 +191,17 @@ namespace Welririx.Core.Business
                 var component = CachedChild(reference.Key);
                 if (component == null)
                     continue;
-                var keyChanged = ((Component)component).KeyNames().Any(component.UnderlyingDataStore.IsDirty);
-                if (!keyChanged && !_handedIn.Contains(reference.Key) && component.UnderlyingDataStore.HasChanges)
+                if (!KeyChanged(component) && !_handedIn.Contains(reference.Key) && component.UnderlyingDataStore.HasChanges)
                     result += component.AddOrUpdate();
             }
             PointReferences();
             return result;
+        }
+
+        /// <summary>Whether a referenced component's key was set since it was loaded or saved.</summary>
+        private static bool KeyChanged(IComponent component)
+        {
+            return ((Component)component).KeyNames().Any(component.UnderlyingDataStore.IsDirty);
         }
 
         /// <summary>
@@ -212,7 +217,7 @@ namespace Welririx.Core.Business
                     continue;
                 if (NullDefault.IsEmpty(component.PrimaryKey))
                 {
-                    if (((Component)component).KeyNames().Any(component.UnderlyingDataStore.IsDirty) && !NullDefault.IsEmpty(_data.GetValue(reference.Value)))
+                    if (KeyChanged(component) && !NullDefault.IsEmpty(_data.GetValue(reference.Value)))
                         _data.SetNullValue(reference.Value);
                 }
                 else if (!Equals(Converter.ConvertToType(component.PrimaryKey, _data.ColumnType(reference.Value)), _data.GetValue(reference.Value)))
