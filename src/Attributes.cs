@@ -83,7 +83,7 @@ namespace Welririx.Core.Messaging
         /// Initializes a new instance of the FieldFormatterAttribute class.
         /// </summary>
         public FieldFormatterAttribute(string verb)
-            : this(verb, null)
+            : this(null, verb)
         {
         }
 
@@ -130,7 +130,7 @@ namespace Welririx.Core.Messaging
         /// Initializes a new instance of the DataFormatterAttribute class.
         /// </summary>
         public DataFormatterAttribute(string verb)
-            : this(verb, null)
+            : this(null, verb)
         {
         }
 
