@@ -74,8 +74,8 @@ namespace Welririx.Core.Messaging.Configuration
     public int GetHashCode(Tuple<string, MessageVerb, string> obj)
     {
       // OR-combining the hashes gives equal keys equal hashes, but many different keys collide. A
-      // null noun or moniker would throw here.
-      return obj.Item1.GetHashCode() | obj.Item2.GetHashCode() | obj.Item3.GetHashCode();
+      // null noun or verb, as the default field formatters use, hashes as 0.
+      return (obj.Item1 == null ? 0 : obj.Item1.GetHashCode()) | (obj.Item2 == null ? 0 : obj.Item2.GetHashCode()) | obj.Item3.GetHashCode();
     }
   }
 

@@ -229,7 +229,7 @@ namespace Welririx.Core.Messaging.Configuration.Adapters
         protected virtual IFieldFormatter[] GetFieldFormattersFor(string noun, MessageVerb verb, string moniker)
         {
             IList<IFieldFormatter> overrideFormatters = new List<IFieldFormatter>();
-            var formatters = GetMappingConfig(noun, verb.Verb, moniker).Formatters;
+            var formatters = GetMappingConfig(noun, verb == null ? null : verb.Verb, moniker).Formatters;
             if (formatters != null)
             {
                 var typeName = formatters.FieldFormatterType;
@@ -245,7 +245,7 @@ namespace Welririx.Core.Messaging.Configuration.Adapters
                        (obj.Verb == verb || obj.Verb == null) &&
                        (obj.Moniker == moniker || string.IsNullOrWhiteSpace(obj.Moniker)), overrideFormatters);
 
-            Logger.Log.InfoFormat("Noun='{0}', Verb='{1}', Moniker='{2}': Discovered {3} IFieldFormatter implementation(s) to process this type", noun, verb.Verb, moniker, defaultFormatters.Length);
+            Logger.Log.InfoFormat("Noun='{0}', Verb='{1}', Moniker='{2}': Discovered {3} IFieldFormatter implementation(s) to process this type", noun, verb == null ? null : verb.Verb, moniker, defaultFormatters.Length);
             return defaultFormatters;
         }
     }
