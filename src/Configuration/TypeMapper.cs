@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 
 namespace Welririx.Core.Messaging.Configuration
@@ -13,7 +14,7 @@ namespace Welririx.Core.Messaging.Configuration
     /// The dictionary uses a custom comparer for its keys, and it is only written while holding the
     /// lock in Get.
     /// </summary>
-    private readonly IDictionary<Tuple<string, MessageVerb, string>, T> _managerMap = new Dictionary<Tuple<string, MessageVerb, string>, T>(new TupleComparer());
+    private readonly IDictionary<Tuple<string, MessageVerb, string>, T> _managerMap = new ConcurrentDictionary<Tuple<string, MessageVerb, string>, T>(new TupleComparer());
 
     /// <summary>
     /// Constructor accepting a single function delegate
