@@ -118,14 +118,17 @@ namespace Welririx.Core.Messaging
                         if (oResult.IsSuccess)
                         {
                             // The commit happens only when both deletes succeeded. If the header
-                            // delete failed, control falls through without committing or rolling
-                            // back here.
+                            // delete failed, the savepoint is rolled back in the outer else.
                             oResult += CommitTransaction(InboxEntry.DeleteSavePoint);
                         }
                         else
                         {
                             oResult += oResult.Add(RollBackTransaction(InboxEntry.DeleteSavePoint));
                         }
+                    }
+                    else
+                    {
+                        oResult = oResult.Add(RollBackTransaction(InboxEntry.DeleteSavePoint));
                     }
                 }
                 catch (Exception ex)
