@@ -69,6 +69,7 @@ namespace Welririx.Core.Messaging
 
          // The subscription happens before base.Add and whatever base.Add returns; a component
          // that is not an IInboxHeader is passed on without one.
+         _properties = null;
          return base.Add(comp);
       }
 

@@ -55,6 +55,7 @@ namespace Welririx.Core.Messaging
                 };
             }
 
+            _properties = null;
             return base.Add(comp);
         }
 

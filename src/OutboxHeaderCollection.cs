@@ -83,6 +83,7 @@ namespace Welririx.Core.Messaging
 						};
 			}
 			
+			_properties = null;
 			return base.Add(comp);
 		}
 

@@ -56,6 +56,7 @@ namespace Welririx.Core.Messaging
 						_properties = null;
 				};
 			}
+			_properties = null;
 			return base.Add(comp);
 		}
 
