@@ -856,9 +856,9 @@ namespace Welririx.Core.Messaging.Mapping.Components
 
             object componentValue = pi.GetValue(target, null);
 
-            // Both the current property value and the incoming value are dereferenced here, so a
-            // property that currently holds null, or a null value, raises NullReferenceException.
-            Type componentType = componentValue.GetType();
+            // The incoming value is dereferenced here, so a null value raises
+            // NullReferenceException; a property that currently holds null uses its declared type.
+            Type componentType = componentValue != null ? componentValue.GetType() : pi.PropertyType;
             Type valueType = value.GetType();
 
             /* if not of same type, convert value to component value type */
