@@ -112,14 +112,15 @@ namespace Welririx.Core.Messaging.Tests
         public void AProcessedAssetIsCreatedFromItsUserAreaThenUpdatedByItsKey()
         {
             _host.Run("add Welririx.AssetManagement.AssetTypeRecord AssetType=1 Description=Building",
+                "add Welririx.AssetManagement.AssetTypeRecord AssetType=2 Description=Fleet",
                 "add Welririx.Property.Parcel ParcelID=P-9",
                 "add Welririx.AssetManagement.Building.BuildingFloor BuildingKey=7 FloorID=F1");
 
-            _host.Import("AssetMaster", "Process", ProcessAsset(null, "AssetType=Building", "ID=B-200", "ID2=South", "Parcel=P-9", "Site=7", "BuildingFloor=F1"));
+            _host.Import("AssetMaster", "Process", ProcessAsset(null, "AssetType=Building", "ID=B-200", "ID2=South", "Parcel=P-9", "Site=7", "BuildingFloor=F1", "UnitIDType=Building", "UnitID2Type=Fleet"));
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
             var asset = Assert.Single(MemoryStore.Rows("ASSET"));
-            Assert.Equal(new object[] { 1, "B-200", 1, 7, 2 }, new[] { "AssetTypeCode", "ID", "ParcelKey", "SiteKey", "BuildingFloorKey" }.Select(asset.GetValue));
+            Assert.Equal(new object[] { 1, "B-200", 1, 7, 2, 1, 2 }, new[] { "AssetTypeCode", "ID", "ParcelKey", "SiteKey", "BuildingFloorKey", "UnitIDTypeCode", "UnitID2TypeCode" }.Select(asset.GetValue));
             Assert.Equal(new object[] { "South" }, Settings.Column("BUILDINGASSET", "ID2"));
 
             _host.Import("AssetMaster", "Process", ProcessAsset("1", "ID=B-201", "Parcel=P-404", "Site="));

@@ -43,6 +43,7 @@ namespace Welririx.AssetManagement
         IAsset UsageArea { get; set; }
         IAsset RailCrossing { get; set; }
         IAssetType UnitIDType { get; set; }
+        IAssetType UnitID2Type { get; set; }
         Building.IBuildingFloor BuildingFloor { get; set; }
         Building.IBuildingRoom BuildingRoom { get; set; }
     }
@@ -69,6 +70,7 @@ namespace Welririx.AssetManagement
         public int UsageAreaKey { get => Get<int>(); set => Set(value); }
         public int RailCrossingKey { get => Get<int>(); set => Set(value); }
         public int UnitIDTypeCode { get => Get<int>(); set => Set(value); }
+        public int UnitID2TypeCode { get => Get<int>(); set => Set(value); }
         public int BuildingFloorKey { get => Get<int>(); set => Set(value); }
         public int BuildingRoomKey { get => Get<int>(); set => Set(value); }
 
@@ -83,6 +85,7 @@ namespace Welririx.AssetManagement
         public IAsset UsageArea { get => GetReference<IAsset>(AssetMoniker, nameof(UsageAreaKey)); set => SetReference(value, nameof(UsageAreaKey)); }
         public IAsset RailCrossing { get => GetReference<IAsset>(AssetMoniker, nameof(RailCrossingKey)); set => SetReference(value, nameof(RailCrossingKey)); }
         public IAssetType UnitIDType { get => GetReference<IAssetType>(TypeMoniker, nameof(UnitIDTypeCode)); set => SetReference(value, nameof(UnitIDTypeCode)); }
+        public IAssetType UnitID2Type { get => GetReference<IAssetType>(TypeMoniker, nameof(UnitID2TypeCode)); set => SetReference(value, nameof(UnitID2TypeCode)); }
         public Building.IBuildingFloor BuildingFloor { get => GetReference<Building.IBuildingFloor>("Welririx.AssetManagement.Building.BuildingFloor", nameof(BuildingFloorKey)); set => SetReference(value, nameof(BuildingFloorKey)); }
         public Building.IBuildingRoom BuildingRoom { get => GetReference<Building.IBuildingRoom>("Welririx.AssetManagement.Building.BuildingRoom", nameof(BuildingRoomKey)); set => SetReference(value, nameof(BuildingRoomKey)); }
 

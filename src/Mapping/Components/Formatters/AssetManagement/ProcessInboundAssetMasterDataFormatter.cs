@@ -89,10 +89,9 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.AssetManagement
                 SetChildIfExists(context, source, "Site", x => baseAsset.Asset.Site.AssetKey = x);
                 SetChildIfExists(context, source, "UsageArea", x => baseAsset.Asset.UsageArea.AssetKey = x);
                 SetChildIfExists(context, source, "RailCrossing", x => baseAsset.Asset.RailCrossing.AssetKey = x);
-                // UnitIDType and UnitID2Type both write UnitIDType, so when both are present the
-                // later one wins.
+                // UnitIDType and UnitID2Type are each written to their own field.
                 SetChildIfExists(context, source, "UnitIDType", x => baseAsset.Asset.UnitIDType = AssetUtilities.GetAssetTypeFromDescription(x));
-                SetChildIfExists(context, source, "UnitID2Type", x => baseAsset.Asset.UnitIDType = AssetUtilities.GetAssetTypeFromDescription(x));
+                SetChildIfExists(context, source, "UnitID2Type", x => baseAsset.Asset.UnitID2Type = AssetUtilities.GetAssetTypeFromDescription(x));
                 SetChildIfExists(context, source, "BuildingFloor", x =>
                 {
                     // The floor is found by the Site key and FloorID, so Site has to be applied
