@@ -31,7 +31,7 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
             string fromLinear = "";
             // The unit system follows the region of the current UI culture, not a setting on the
             // case.
-            var ri = new RegionInfo(Thread.CurrentThread.CurrentUICulture.LCID);
+            var ri = new RegionInfo(CultureInfo.CreateSpecificCulture(Thread.CurrentThread.CurrentUICulture.Name).Name);
 
             if (ri.IsMetric)
             {

@@ -26,9 +26,9 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR {
 			String Status = "";
 			String linearTo = "";
 			String linearFrom = "";
-			// The unit system follows the current UI culture's region. A neutral UI culture makes
-			// the RegionInfo constructor throw.
-			RegionInfo country = new RegionInfo(System.Threading.Thread.CurrentThread.CurrentUICulture.LCID);
+			// The unit system follows the current UI culture's region. A neutral UI culture is
+			// mapped to its specific culture first.
+			RegionInfo country = new RegionInfo(CultureInfo.CreateSpecificCulture(System.Threading.Thread.CurrentThread.CurrentUICulture.Name).Name);
 
 			// The application's status and linear units are required in syncmanager messaging.	
 			if (source is Welririx.CDR.BusinessLicense.ILicenseApplication) {

@@ -39,7 +39,7 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
             // Unit system and currency come from the current thread's UI culture, not from the
             // application record, so the same permit maps differently depending on the culture the
             // sync runs under.
-            System.Globalization.RegionInfo regionInfo = new System.Globalization.RegionInfo(System.Threading.Thread.CurrentThread.CurrentUICulture.LCID);
+            System.Globalization.RegionInfo regionInfo = new System.Globalization.RegionInfo(System.Globalization.CultureInfo.CreateSpecificCulture(System.Threading.Thread.CurrentThread.CurrentUICulture.Name).Name);
 
             // Each branch picks meters or feet from the same IsMetric flag used for linearUnitCode
             // below, so the values and the unit name always agree.
