@@ -111,7 +111,7 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters
                 }
                 if (retValue)
                 {
-                    innerText = source.InnerXml;
+                    innerText = source.Value;
                 }
                 for (var i = 0; i < moveBackParentNum; i++)
                 {
