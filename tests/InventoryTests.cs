@@ -105,10 +105,12 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal(new object[] { (short)2 }, Settings.Column("PRTCAT", "IsDeleted"));
         }
 
-        private static string SyncPurchaseOrder(string requisitionLine)
+        private const string Acme = "<Name>ACME</Name><Location><Address><AddressLine>12-Main</AddressLine><CityName>Springfield</CityName></Address></Location>";
+
+        private static string SyncPurchaseOrder(string requisitionLine, string customerParty = Acme)
         {
             return "<SyncPurchaseOrder><DataArea><PurchaseOrder><PurchaseOrderHeader><DocumentID><ID>PO-77</ID></DocumentID>"
-                + "<CustomerParty><Name>ACME</Name><Location><Address><AddressLine>12-Main</AddressLine><CityName>Springfield</CityName></Address></Location></CustomerParty>"
+                + "<CustomerParty>" + customerParty + "</CustomerParty>"
                 + "<BillToParty><Name>Nobody</Name><Location><Address><CityName>Springfield</CityName></Address></Location></BillToParty></PurchaseOrderHeader>"
                 + "<PurchaseOrderLine><LineNumber>1</LineNumber>" + requisitionLine + "</PurchaseOrderLine></PurchaseOrder></DataArea></SyncPurchaseOrder>";
         }
@@ -144,6 +146,19 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
             Assert.Equal(new object[] { 0 }, Settings.Column("PURCHASEORDER", "POContactKey"));
             Assert.Equal("Objected_65_A", Settings.Column("LINEITEMSINGLE", "Status").Single().ToString());
+        }
+
+        [Fact]
+        public void APartyWithoutALocationIsMatchedByItsPlainNameAndTheNextPartyIsStillRead()
+        {
+            _host.Run("add Welririx.Resources.Contact Identity.FullName=ACME&Co",
+                "add Welririx.Inventory.MaterialsManagement.LineItemSingle LineItem=1 Status=Objected_65_A RequestType=Issue_80_P");
+
+            _host.Import("PurchaseOrder", "Sync", SyncPurchaseOrder("<RequisitionReference><LineNumber>2</LineNumber></RequisitionReference>", "<Name>ACME&amp;Co</Name>"));
+
+            Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
+            Assert.Equal(new object[] { 2 }, Settings.Column("PURCHASEORDER", "POContactKey"));
+            Assert.Equal(new object[] { 1 }, Settings.Column("PURCHASEORDER", "InvoiceContactKey"));
         }
 
         /// <summary>A requisition whose two open issue lines are sent, one ordered, one of another type and one sent before.</summary>

@@ -143,15 +143,21 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Inventory.Materi
         {
             bool b = true;
 
-            source.MoveToChild("Location", source.NamespaceURI);
-            source.MoveToChild("Address", source.NamespaceURI);
+            bool movedToLocation = source.MoveToChild("Location", source.NamespaceURI);
+            bool movedToAddress = source.MoveToChild("Address", source.NamespaceURI);
 
             GetXmlValue(source, out address, "AddressLine");
             GetXmlValue(source, out city, "CityName");
             GetXmlValue(source, out country, "CountryCode");
             GetXmlValue(source, out zip, "PostalCode");
-            source.MoveToParent();
-            source.MoveToParent();
+            if (movedToAddress)
+            {
+                source.MoveToParent();
+            }
+            if (movedToLocation)
+            {
+                source.MoveToParent();
+            }
             return b;
         }
     }
