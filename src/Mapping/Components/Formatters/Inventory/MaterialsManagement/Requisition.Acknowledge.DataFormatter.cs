@@ -122,7 +122,15 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Inventory.Materi
                             retVal += item.Update();
                             counter++;
                         }
+                        if (!retVal.IsSuccess)
+                        {
+                            throw new FormatException("Could not update Line Items for Welririx8 Requisition " + originalReqKey);
+                        }
                     }
+                }
+                else
+                {
+                    throw new FormatException("Could not load Line Items for Welririx8 Requisition " + originalReqKey);
                 }
             }
         }
