@@ -189,6 +189,17 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal(new object[] { "PENDING", "PENDING", "", "", "7" }, Settings.Column("LINEITEMSINGLE", "ExternalLineNumber"));
         }
 
+        [Fact]
+        public void ABudgetCodeWithoutAnAtSignIsSentAsItIs()
+        {
+            _host.Run("add Welririx.Resources.BudgetNumber Code=300",
+                "add Welririx.Inventory.MaterialsManagement.Requisition",
+                "add Welririx.Inventory.MaterialsManagement.LineItemSingle RequisitionKey=1 LineItem=1 Status=Objected_65_A RequestType=Issue_80_P BudgetNumberKey=2",
+                "export Requisition Process Welririx.Inventory.MaterialsManagement.Requisition 1 Post");
+
+            Assert.Equal("300", Settings.LastExport.SelectSingleNode("//RequisitionLine/DistributionCode").InnerText);
+        }
+
         private static string AcknowledgeRequisition(string bodId, string expression, params int[] lines)
         {
             return "<AcknowledgeRequisition><DataArea><Acknowledge><OriginalApplicationArea>" + (bodId == null ? "" : "<BODID>" + System.Security.SecurityElement.Escape(bodId) + "</BODID>") + "</OriginalApplicationArea>"

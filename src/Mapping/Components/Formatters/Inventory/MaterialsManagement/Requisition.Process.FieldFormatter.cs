@@ -22,11 +22,14 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Inventory.Materi
             if (translation.Source.EndsWith("BudgetNumber.Code"))
             {
                 // Joins the two parts of the budget code with a hyphen, e.g. "100@200@" becomes
-                // "100-200". Without an "@" the Substring call throws.
+                // "100-200". Without an "@" the value is left as it is.
                 int indexOfAccountingUnit = value.IndexOf("@");
-                string first = value.Substring(0, indexOfAccountingUnit);
-                string second = value.Substring(indexOfAccountingUnit + 1).Replace("@", "");
-                value = first + "-" + second;
+                if (indexOfAccountingUnit >= 0)
+                {
+                    string first = value.Substring(0, indexOfAccountingUnit);
+                    string second = value.Substring(indexOfAccountingUnit + 1).Replace("@", "");
+                    value = first + "-" + second;
+                }
             }
             if (String.Compare(translation.Target, "AddressLine") == 0)
             {
