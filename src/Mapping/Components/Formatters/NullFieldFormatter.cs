@@ -56,7 +56,7 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters
                 NodeExistence nodeExistence = NodeCheckExistence.DetermineExistence(source, translation.Source);
 
                 // Scenario: target field violation; candidate for this formatter activity
-                if (isValueEmpty && nodeExistence == NodeExistence.Exists && translation.Destination == TargetDestination.Local)
+                if (isValueEmpty && nodeExistence != NodeExistence.HasValue && translation.Destination == TargetDestination.Local)
                 {
                     IComponent comp = target as IComponent;
                     // Set the target field when the target represents a component
