@@ -40,7 +40,7 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal("<DocumentID schemeName=\"BuildingApplicationKey\"><ID>BA-7</ID></DocumentID>", Settings.LastExport.SelectSingleNode("//PublicSectorPermit/DocumentID").OuterXml);
             Assert.Equal("<LinearRange><From>10.5</From><To>0</To><UnitCode>Feet</UnitCode></LinearRange>", Settings.LastExport.SelectSingleNode("//PublicSectorPermit/LinearRange").OuterXml);
             Assert.Equal("123045", Text("//PublicSectorPermit/Longitude"));
-            Assert.Equal("-1300", Text("//PublicSectorPermit/Latitude"));
+            Assert.Equal("0-300", Text("//PublicSectorPermit/Latitude"));
             var applicants = Settings.LastExport.SelectNodes("//PublicSectorPermit/Applicant").Cast<XmlElement>().ToArray();
             Assert.Equal(new[] { "Property Owner", "Subcontractor" }, applicants.Select(a => a.GetAttribute("type")));
             Assert.Equal(new[] { "10", "01" }, applicants.Select(a => a.SelectSingleNode("Role").InnerText));

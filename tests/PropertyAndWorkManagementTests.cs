@@ -35,7 +35,7 @@ namespace Welririx.Core.Messaging.Tests
             var location = Settings.LastExport.SelectSingleNode("//PublicSectorLocationMaster");
             Assert.Equal(code, location.SelectSingleNode("Status/Code").InnerText);
             Assert.Equal("123045", location["Coordinate"]["Longitude"].InnerText);
-            Assert.Equal("-1300", location["Coordinate"]["Latitude"].InnerText);
+            Assert.Equal("0-300", location["Coordinate"]["Latitude"].InnerText);
         }
 
         [Theory]

@@ -138,7 +138,7 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
         }
 
         /// <summary>
-        /// Splits decimal degrees by flooring each part, so fractional seconds are dropped: 12.5125
+        /// Splits decimal degrees by truncating each part, so fractional seconds are dropped: 12.5125
         /// gives 12, 30, 45.
         /// </summary>
         public void convertToDMS(decimal coordinate, ref decimal degree, ref decimal minutes, ref decimal seconds)
@@ -146,13 +146,13 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
             decimal num1;
 
             decimal num2 = new decimal(0);
-            // Floor rounds negatives down, so -12.5 gives -13 degrees and 30 minutes, not -12 and
-            // 30.
-            degree = Math.Floor(coordinate);
+            // Truncate rounds toward zero, so -12.5 gives -12 degrees and -30 minutes, each part
+            // keeping the coordinate's sign.
+            degree = Math.Truncate(coordinate);
             num1 = (coordinate - degree) * new decimal(60);
-            minutes = Math.Floor(num1);
+            minutes = Math.Truncate(num1);
             num2 = (num1 - minutes) * new decimal(60);
-            seconds = Math.Floor(num2);
+            seconds = Math.Truncate(num2);
         }
 
         /// <summary>

@@ -266,14 +266,13 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.CDR
             decimal minutesTemp;
             decimal secondsTemp = 0;
 
-            // Math.Floor rounds toward negative infinity, so negative coordinates keep a negative
-            // degree with positive minutes and seconds; -12.5 gives -13 degrees, 30 minutes, 0
-            // seconds.
-            degree = Math.Floor(coordinate);
+            // Math.Truncate rounds toward zero, so every part keeps the coordinate's sign; -12.5
+            // gives -12 degrees, -30 minutes, 0 seconds.
+            degree = Math.Truncate(coordinate);
             minutesTemp = (coordinate - degree) * 60;
-            minutes = Math.Floor(minutesTemp);
+            minutes = Math.Truncate(minutesTemp);
             secondsTemp = (minutesTemp - minutes) * 60;
-            seconds = Math.Floor(secondsTemp);
+            seconds = Math.Truncate(secondsTemp);
         }
 
         /// <summary>

@@ -58,18 +58,18 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Property
 
         /// <summary>
         /// Splits decimal degrees into whole degrees, minutes and seconds, truncating each part.
-        /// For example 12.5125 gives 12, 30 and 45. Because Floor rounds down, a negative
-        /// coordinate such as -0.5 gives -1, 30 and 0.
+        /// For example 12.5125 gives 12, 30 and 45. Every part keeps the coordinate's sign, so a
+        /// negative coordinate such as -0.5 gives 0, -30 and 0.
         /// </summary>
         public void convertToDMS(decimal coordinate, ref decimal degree, ref decimal minutes, ref decimal seconds)
         {
             decimal tempMinutesToSeconds;
             decimal tempDegreesToMinutes = 0;
-            degree = Math.Floor(coordinate);
+            degree = Math.Truncate(coordinate);
             tempDegreesToMinutes = (coordinate - degree) * 60;
-            minutes = Math.Floor(tempDegreesToMinutes);
+            minutes = Math.Truncate(tempDegreesToMinutes);
             tempMinutesToSeconds = (tempDegreesToMinutes - minutes) * 60;
-            seconds = Math.Floor(tempMinutesToSeconds);
+            seconds = Math.Truncate(tempMinutesToSeconds);
         }
 
         public void createDMSElements(ref XmlNode target, ref decimal degree, ref decimal minutes, ref decimal seconds)
