@@ -49,7 +49,7 @@ namespace Welririx.Core.Messaging.Tests
         {
             _host.Import("Personnel", "Sync", SyncPersonnel("<HROrganizationIDs><ID>ORG-7</ID></HROrganizationIDs>", "1 Main St"));
             _host.Import("Personnel", "Sync", SyncPersonnel("<HROrganizationIDs><ID>ORG-8</ID></HROrganizationIDs>", "1 Main St",
-                "<Personnel><IDs><ID>E-43</ID></IDs><PersonName><FormattedName>Bo Ray</FormattedName><FamilyName>Ray</FamilyName></PersonName><Address><AddressLine>2 Oak Rd</AddressLine></Address></Personnel>"));
+                "<Personnel><IDs><ID>E-43</ID></IDs><PersonName><FormattedName>Bo Ray</FormattedName><FamilyName>Ray</FamilyName></PersonName><Address><AddressLine>2 Oak Rd</AddressLine><CityName>Oakton</CityName></Address></Personnel>"));
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
             Assert.Equal(new object[] { "Employee" }, Settings.Column("CONTACTTYPE", "Code"));
@@ -141,10 +141,10 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal(new[] { "555", "1234567", "x12" }, new[] { "AreaDialing", "DialNumber", "Extension" }.Select(n => detail[n].InnerText));
         }
 
-        private static string SyncSupplier(params string[] contacts)
+        private static string SyncSupplier(string addressLines, params string[] contacts)
         {
             return "<SyncSupplierPartyMaster><DataArea><SupplierPartyMaster><PartyIDs><ID>1001</ID></PartyIDs><Name>Acme Supply</Name>"
-                + "<Location><Address><AddressLine>9 Depot Rd</AddressLine><AddressLine>Unit 2</AddressLine><CityName>Shelbyville</CityName></Address></Location>"
+                + "<Location><Address>" + addressLines + "<CityName>Shelbyville</CityName></Address></Location>"
                 + string.Concat(contacts) + "</SupplierPartyMaster></DataArea></SyncSupplierPartyMaster>";
         }
 
@@ -156,7 +156,7 @@ namespace Welririx.Core.Messaging.Tests
         [Fact]
         public void ASupplierKeepsItsContactsInLineWithTheMessage()
         {
-            _host.Import("SupplierPartyMaster", "Sync", SyncSupplier(Jane, Bob));
+            _host.Import("SupplierPartyMaster", "Sync", SyncSupplier("<AddressLine>9 Depot Rd</AddressLine><AddressLine>Unit 2</AddressLine>", Jane, Bob));
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
             Assert.Equal(new object[] { "V1001:Jane", "V1001:Bob", "V1001:Acme Supply" }, Settings.Column("CONTACTIDENTITY", "ExternalId"));
@@ -166,11 +166,12 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal(new object[] { "9 Depot Rd", "Unit 2", "Shelbyville", "jane@acme.test", " 555 1234567" },
                 new[] { "AddressLine1", "AddressLine2", "City", "EMailAddress", "DayPhone" }.Select(main.GetValue));
 
-            _host.Import("SupplierPartyMaster", "Sync", SyncSupplier(Jane));
+            _host.Import("SupplierPartyMaster", "Sync", SyncSupplier("<AddressLine>10 Depot Rd</AddressLine>", Jane));
 
             Assert.Equal(InboundMessageStatus.Success, Settings.LastImport);
             Assert.Equal(new object[] { 2 }, Settings.Column("VENDORCONTACT", "ContactKey"));
             Assert.Equal(3, Settings.Column("CONTACT", "ContactKey").Length);
+            Assert.Equal(new object[] { "10 Depot Rd", "Unit 2" }, new[] { "AddressLine1", "AddressLine2" }.Select(MemoryStore.Rows("CONTACT").Last().GetValue));
         }
 
         [Theory]

@@ -37,12 +37,12 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Resources
                 if (string.IsNullOrEmpty(value.ToString().Trim()) == false)
                 {
                     // The source node is found again with the translation's XPath and the
-                    // context's namespace manager. The element after the first match becomes
-                    // AddressLine2, whatever its name.
+                    // context's namespace manager. The next AddressLine sibling, when there is
+                    // one, becomes AddressLine2.
                     XPathNavigator xSource = source.SelectSingleNode(translation.Source, context.NamespaceManager);
                     if (xSource != null)
                     {
-                        if (xSource.MoveToNext())
+                        if (xSource.MoveToNext("AddressLine", xSource.NamespaceURI))
                         {
                             ((IContact)target).AddressLine2 = xSource.Value;
                         }

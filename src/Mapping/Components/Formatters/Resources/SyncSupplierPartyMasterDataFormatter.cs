@@ -335,10 +335,9 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Resources
                                 && string.IsNullOrEmpty(addressSource.Value.Trim()) == false)
                             {
                                 contactUpdate.AddressLine1 = addressSource.Value;
-                                // MoveToNext goes to the next sibling element whatever its name,
-                                // so AddressLine2 takes whatever element follows the first
-                                // AddressLine.
-                                if (addressSource.MoveToNext())
+                                // AddressLine2 takes the next AddressLine sibling, when there is
+                                // one.
+                                if (addressSource.MoveToNext("AddressLine", source.NamespaceURI))
                                     contactUpdate.AddressLine2 = addressSource.Value;
                                 addressSource.MoveToParent();
 
