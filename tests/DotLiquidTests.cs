@@ -51,6 +51,19 @@ namespace Welririx.Core.Messaging.Tests
             Assert.Equal("[2.5||]", rendered);
         }
 
+        [Fact]
+        public void ADecimalAndAListOfTheModelRenderTheirValues()
+        {
+            var template = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".liquid");
+            File.WriteAllText(template, "[{{ Model.Amount }}|{% for line in Model.Lines %}{{ line }};{% endfor %}]");
+            string rendered = null;
+
+            new DotLiquidMapper().MapTo(new ComponentProcessingContextStub(), new { Amount = 12.75m, Lines = new[] { "a", "b" }.ToList() }, ref rendered,
+                new MappingTranslation { Source = template });
+
+            Assert.Equal("[12.75|a;b;]", rendered);
+        }
+
         private class ComponentProcessingContextStub : Processing.Components.ComponentProcessingContext
         {
             public ComponentProcessingContextStub()

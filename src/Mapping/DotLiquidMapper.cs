@@ -56,10 +56,13 @@ namespace Welririx.Core.Messaging.Mapping
 
 		public void MapTo(IProcessingContext context, object source, ref XmlNode target, params IMappingTranslation[] translations)
 		{
-			// Only the rendered string is set in the local copy, so the caller's XmlNode is never
-			// replaced.
-			var s = target.OuterXml;
+			// The rendered string is parsed as XML, and its root element replaces the caller's
+			// XmlNode, which may be null.
+			var s = target != null ? target.OuterXml : null;
 			this.MapTo(context, source, ref s, translations);
+			var doc = new XmlDocument();
+			doc.LoadXml(s);
+			target = doc.DocumentElement;
 		}
 
 		/// <summary>
@@ -148,6 +151,11 @@ namespace Welririx.Core.Messaging.Mapping
 				}
 
 				// Nested non-primitive values are wrapped again, so member chains keep resolving.
+				if (result is System.Collections.IList)
+				{
+					return ((System.Collections.IList)result).Cast<object>().Select(TypeUtils.ToProxy);
+				}
+
 				return result != null ? TypeUtils.ToProxy(result) : result;
 			}
 		}
@@ -165,8 +173,8 @@ namespace Welririx.Core.Messaging.Mapping
 	{
 		public static object ToProxy(object obj)
 		{
-			// Strings, primitives, enums, DateTime and nullables pass through unwrapped.
-			// Everything else, including decimal, is wrapped.
+			// Strings, primitives, enums, decimal, DateTime, Guid, TimeSpan and nullables pass
+			// through unwrapped. Everything else is wrapped.
 			return obj != null && !TypeUtils.IsPrimitive(obj.GetType()) ? new DropProxy(obj) : obj;
 		}
 
@@ -175,7 +183,10 @@ namespace Welririx.Core.Messaging.Mapping
 			return t == typeof(string)
 				|| t.IsPrimitive
 				|| t.IsEnum
+				|| t == typeof(decimal)
 				|| t == typeof(DateTime)
+				|| t == typeof(Guid)
+				|| t == typeof(TimeSpan)
 				|| TypeUtils.IsNullable(t);
 		}
 
