@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 
 namespace Welririx.Core.Messaging.Mapping
@@ -10,7 +11,7 @@ namespace Welririx.Core.Messaging.Mapping
 	public static class FormatterCache
 	{
 		private static readonly object _sync = new object();
-		private static readonly IDictionary<string, IFormatter> _cache = new Dictionary<string, IFormatter>();
+		private static readonly IDictionary<string, IFormatter> _cache = new ConcurrentDictionary<string, IFormatter>();
 
 		public static T Get<T>(string moniker) where T : IFormatter
 		{
@@ -19,8 +20,8 @@ namespace Welririx.Core.Messaging.Mapping
 				throw new ArgumentNullException("moniker", "moniker parameter cannot be null.");
 			}
 			
-			// This first read is not locked, so it can run while another thread is adding to the
-			// dictionary.
+			// This first read is not locked; the concurrent dictionary lets it run while another
+			// thread is adding to it.
 			var formatter = _cache.ContainsKey(moniker) ? _cache[moniker] : null;
 			if (formatter == null)
 			{
