@@ -85,14 +85,13 @@ namespace Welririx.Core.Messaging.Mapping
 
         public void MapTo(object source, ref XmlNode target, params IMappingTranslation[] translations)
         {
-            // Passes a null context, so MapTo implementations reached this way must cope with a
-            // null context.
-            this.MapTo(null, source, ref target, translations);
+            // Passes a default context, as the MapFrom overloads do.
+            this.MapTo(new InternalMappingContext(), source, ref target, translations);
         }
 
         public void MapTo(object source, ref string target, params IMappingTranslation[] translations)
         {
-            this.MapTo(null, source, ref target, translations);
+            this.MapTo(new InternalMappingContext(), source, ref target, translations);
         }
 
         public void MapTo(IProcessingContext context, object source, ref XmlNode target, params IMappingTranslation[] translations)
@@ -153,7 +152,7 @@ namespace Welririx.Core.Messaging.Mapping
             if (this.IsFieldFormattersAvailable())
             {
                 // Uses the same precedence rule as mapping from XML, and will throw if context is
-                // null, as it is when reached through the two-argument MapTo overloads.
+                // null.
                 if (context.FieldFormatters.Count == 0)
                 {
                     context.FieldFormatters = this.FieldFormatters;
