@@ -35,14 +35,13 @@ namespace Welririx.Core.Messaging.Mapping
 		}
 
 		/// <summary>
-		/// Deserializes context.Message.Data and ignores the source argument. Calls through the
-		/// overloads without a context pass null here, which fails when the context is
-		/// dereferenced.
+		/// Deserializes the source argument. Calls through the overloads without a context
+		/// pass null here, which is allowed because the context is not used.
 		/// </summary>
 		public virtual void MapFrom(IProcessingContext context, string source, ref object target, params IMappingTranslation[] translations)
 		{
 			var serializer = new XmlSerializer(typeof(T));
-			using (var reader = new StringReader(context.Message.Data))
+			using (var reader = new StringReader(source))
 			{
 				target = serializer.Deserialize(reader);
 			}
@@ -60,10 +59,12 @@ namespace Welririx.Core.Messaging.Mapping
 
 		public void MapTo(IProcessingContext context, object source, ref XmlNode target, params IMappingTranslation[] translations)
 		{
-			// Only the local string receives the serialized output, so the caller's XmlNode stays
-			// unchanged.
-			var s = target.OuterXml;
+			// The serialized output is loaded into a new document and returned through target.
+			var s = target != null ? target.OuterXml : null;
 			this.MapTo(context, source, ref s, translations);
+			var doc = new XmlDocument();
+			doc.LoadXml(s);
+			target = doc.DocumentElement;
 		}
 
 		public virtual void MapTo(IProcessingContext context, object source, ref string target, params IMappingTranslation[] translations)
