@@ -106,6 +106,8 @@ namespace Welririx.Core.Messaging {
                         } else {
                             result += RollBackTransaction(DeleteSavePoint);
                         }
+                    } else {
+                        result += RollBackTransaction(DeleteSavePoint);
                     }
                 } catch (Exception exc) {
                     // Any exception rolls back to the savepoint and adds a system result carrying
