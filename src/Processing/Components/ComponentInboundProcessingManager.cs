@@ -23,7 +23,7 @@ namespace Welririx.Core.Messaging.Processing.Components
 		}
 
 		public ComponentInboundProcessingManager(IConfiguration configuration)
-			: base()
+			: base(configuration)
 		{
 		}
 

@@ -40,7 +40,7 @@ namespace Welririx.Core.Messaging.Processing.Components
 		}
 
 		public ComponentOutboundProcessingManager(IConfiguration configuration)
-			: base()
+			: base(configuration)
 		{
 		}
 

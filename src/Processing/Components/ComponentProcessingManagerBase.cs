@@ -43,8 +43,9 @@ namespace Welririx.Core.Messaging.Processing.Components
        /// </summary>
        /// <param name="configuration">The data that will be stored in the internal cache.</param>
        public ComponentProcessingManagerBase(IConfiguration configuration)
+           : base(configuration)
        {
-           // The configuration argument is never read here; both constructors set up the cache the
+           // The configuration is passed on to the base; both constructors set up the cache the
            // same way.
            Initialize();
        }
