@@ -398,7 +398,7 @@ namespace Welririx.Core.Messaging.Processing.Components
         #region GetChildNavigatorValue
         private string GetChildNavigatorValue(IProcessingContext context, XPathNavigator parent, string xpath)
         {
-            var navigator = parent.SelectSingleNode(xpath, context.NamespaceManager);
+            var navigator = parent?.SelectSingleNode(xpath, context.NamespaceManager);
 
             if (navigator != null)
             {
