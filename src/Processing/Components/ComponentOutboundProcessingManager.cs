@@ -167,8 +167,8 @@ namespace Welririx.Core.Messaging.Processing.Components
 			// culture's region. The two can differ.
 			context.Variables.Add( PrefixGlobalVariable( "current_culture" ), Thread.CurrentThread.CurrentCulture.Name );
 
-			// RegionInfo throws for a neutral UI culture, for example "en" with no region.
-			RegionInfo regionInfo = new RegionInfo(Thread.CurrentThread.CurrentUICulture.LCID);
+			// A neutral UI culture, for example "en" with no region, is mapped to its specific culture first.
+			RegionInfo regionInfo = new RegionInfo(CultureInfo.CreateSpecificCulture(Thread.CurrentThread.CurrentUICulture.Name).Name);
 			context.Variables.Add(PrefixGlobalVariable("current_currency"), regionInfo.ISOCurrencySymbol);
 		}
 
