@@ -253,7 +253,8 @@ namespace Welririx.Core.Messaging.Processing.Components.Export
                 
                 if (cancelMappting)
                 {
-                    parentElement.RemoveChild(rootElement);
+                    if (rootElement != null && rootElement.ParentNode != null)
+                        rootElement.ParentNode.RemoveChild(rootElement);
                     Logger.Log.DebugFormat("ExportProcessor - ExportComponentCollection data formatters object cancelled further processing.");
                     continue;
                 }
