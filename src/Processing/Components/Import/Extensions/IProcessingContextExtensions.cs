@@ -43,7 +43,7 @@ namespace Welririx.Core.Messaging.Processing.Components.Import.Extensions
  
       IList list = null;
       // A type name that is a registered moniker becomes a new business component; any other name
-      // is loaded as a .NET type and must have a parameterless constructor.
+      // is loaded as a .NET type and created when it has a parameterless constructor.
       if ( MonikerExists( variableType ) )
       {
         var component = ServerApplication.NewComponent( variableType, UserSecurityService.CurrentUser );
@@ -55,9 +55,9 @@ namespace Welririx.Core.Messaging.Processing.Components.Import.Extensions
       }
       else
       {
-        // Type.GetType returns null for an unknown name, and CreateInstance then throws.
+        // Type.GetType returns null for an unknown name; such a type is not created and the value is stored as is.
         var type = Type.GetType( variableType );
-        var obj = Activator.CreateInstance( type );
+        var obj = type != null && type.GetConstructor( Type.EmptyTypes ) != null ? Activator.CreateInstance( type ) : null;
         if ( obj is IList )
         {
           list = obj as IList;
