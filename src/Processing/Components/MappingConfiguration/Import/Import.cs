@@ -59,9 +59,11 @@ namespace Welririx.Core.Messaging.Processing.Components.MappingConfiguration.Imp
       xdoc.XmlResolver = null;
       xdoc.Load(new StringReader(import));
       var stepNode = xdoc.SelectSingleNode("./DataImport/Steps");
-      // Throws NullReferenceException when there is no DataImport/Steps element or no RootQuery
+      // RootQuery is left unset when there is no DataImport/Steps element or no RootQuery
       // attribute on it.
-      i.Steps.RootQuery = stepNode.Attributes["RootQuery"].Value;
+      var rootQueryAttribute = stepNode == null ? null : stepNode.Attributes["RootQuery"];
+      if (rootQueryAttribute != null)
+        i.Steps.RootQuery = rootQueryAttribute.Value;
 
       return (importObject as Import);
     }
