@@ -70,9 +70,12 @@ namespace Welririx.Core.Messaging.Utilities
                         break;
 
                     case NodeType.Element:
+                        // The full path did not match, so the child element is absent.
+                        result = NodeExistence.Missing;
+                        break;
+
                     case NodeType.InnerText:
-                        // Only checks the parent's own text, so a missing child element is
-                        // reported from the parent's content.
+                        // Only checks the parent's own text.
                         result = InnerTextExistence(parentNode);
                         break;
                 }
