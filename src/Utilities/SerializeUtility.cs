@@ -52,7 +52,7 @@ namespace Welririx.Core.Messaging.Utilities
 
       // Throws NullReferenceException for a null item, because it calls GetType on it.
       XmlSerializer xs = new XmlSerializer(item.GetType());
-      XmlTextWriter xtw = new XmlTextWriter(ms, Encoding.UTF8);
+      XmlTextWriter xtw = new XmlTextWriter(ms, new UTF8Encoding(false));
 
       
       xs.Serialize(xtw, item);
