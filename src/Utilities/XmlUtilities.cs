@@ -23,11 +23,14 @@ namespace Welririx.Core.Messaging.Utilities
             var nodeWithNamespaces = node is XmlDocument ? document.DocumentElement : node;
             if (nodeWithNamespaces != null)
             {
-                // Every attribute is registered, not only xmlns ones, so an ordinary attribute
-                // such as id="x" also lands in the manager as prefix "id" mapped to "x".
+                // Only namespace declarations are registered; a default declaration maps the
+                // empty prefix, and ordinary attributes such as id="x" are skipped.
                 foreach (XmlAttribute attribute in nodeWithNamespaces.Attributes)
                 {
-                    XmlUtilities.SetNamespace(manager, attribute.LocalName, attribute.Value);
+                    if (attribute.Prefix == "xmlns")
+                        XmlUtilities.SetNamespace(manager, attribute.LocalName, attribute.Value);
+                    else if (attribute.Prefix.Length == 0 && attribute.LocalName == "xmlns")
+                        XmlUtilities.SetNamespace(manager, string.Empty, attribute.Value);
                 }
             }
 
