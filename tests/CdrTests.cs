@@ -159,7 +159,7 @@ namespace Welririx.Core.Messaging.Tests
         [InlineData("Witness", null)]
         public void ACaseCarriesItsCoordinatesAndContacts(string type, string named)
         {
-            _host.Run("add Welririx.CDR.CodeEnforcement.Case CaseNumber=CE-3 LinearToFeet=5 XCoordinate=1.25 YCoordinate=2.5",
+            _host.Run("add Welririx.CDR.CodeEnforcement.Case CaseNumber=CE-3 LinearToFeet=5 XCoordinate=1.25 YCoordinate=-2.5",
                 "add Welririx.CDR.CodeEnforcement.CaseContact ParentKey=1 IsPrimaryContact=true ContactType=" + type,
                 "export PublicSectorCase Sync Welririx.CDR.CodeEnforcement.Case 1 Post");
 
@@ -170,7 +170,7 @@ namespace Welririx.Core.Messaging.Tests
             }
             Assert.Equal("<LinearRange><From>0</From><To>5</To><UnitCode>Feet</UnitCode></LinearRange>", Settings.LastExport.SelectSingleNode("//PublicSectorCase/LinearRange").OuterXml);
             Assert.Equal("1150", Text("//PublicSectorCase/Longitude"));
-            Assert.Equal("2300", Text("//PublicSectorCase/Latitude"));
+            Assert.Equal("-2-300", Text("//PublicSectorCase/Latitude"));
             var contact = (XmlElement)Settings.LastExport.SelectSingleNode("//PublicSectorCase/Contact");
             Assert.Equal(named, contact.GetAttribute("type"));
             Assert.Equal("10", contact.InnerText);

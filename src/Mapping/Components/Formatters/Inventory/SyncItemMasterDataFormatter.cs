@@ -45,9 +45,10 @@ namespace Welririx.Core.Messaging.Mapping.Components.Formatters.Inventory
                     DataServices.ExecSQL(partCatalog.GetProvider(), sprocCall, null, out dataset);
                     if (dataset != null && dataset.Tables.Count > 0 && dataset.Tables[0].Rows.Count > 0)
                     {
-                        // short.Parse throws if the part number has no rows, because MAX then
-                        // returns NULL and ToString gives an empty string.
-                        IMdeleted = short.Parse(dataset.Tables[0].Rows[0]["MaxDeleted"].ToString());
+                        // With no rows, or only NULL Deleted values, MAX returns NULL and this is
+                        // the first marker, 1.
+                        object maxDeleted = dataset.Tables[0].Rows[0]["MaxDeleted"];
+                        IMdeleted = maxDeleted == DBNull.Value ? (short)1 : short.Parse(maxDeleted.ToString());
                         partCatalog.IsDeleted = IMdeleted;
                     }
                     // Update runs even when no row came back, and in that case IsDeleted is left
